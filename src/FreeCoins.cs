@@ -1,0 +1,92 @@
+using UnityEngine;
+using Engine;
+using Engine.Event;
+
+
+public class FreeCoins :  MonoBehaviour {
+	[SerializeField]
+	private Transform mRoot ;
+	[SerializeField]
+	private  TweenScale Tws ;
+	public Transform NetGold ;
+	public Transform OfflineGold ;
+	public static FreeCoins  Instance;
+
+	void  Awake(){
+
+		Instance  = this ;
+
+
+	}
+
+
+	void OnEnable () {
+	
+
+
+	}
+	public void ShowFreeCoinUi(){
+
+	}
+	public void ShowOffLineGold()
+	{ 
+	}
+
+	/// <summary>
+	/// Adds 200 gold, resumes the game and hides the panel.
+	/// </summary>
+	public void QiutNetGold(){
+		
+		int m_Gold = DataBinding.GetInt ("gold") ;
+		m_Gold+=200;
+		DataBinding.SetInt("gold", m_Gold);
+		
+		GameObject statusRight = GameObject.Find("StatusRight");
+		
+		
+		if (statusRight) {
+			// SendMessage without DontRequireReceiver logs an error if nothing receives
+			// RefreshGold.
+			statusRight.SendMessage("RefreshGold");
+		}
+		PublicData.isGameSus = false ;
+		mRoot.gameObject.SetActive(false);
+
+	}
+
+	public  void QuitOfflineGold()
+	{
+
+
+		int m_Gold = DataBinding.GetInt ("gold") ;
+		// The offline reward is 100 gold, half of the 200 for the network reward.
+		m_Gold+=100;
+		DataBinding.SetInt("gold", m_Gold);
+		
+		GameObject statusRight = GameObject.Find("StatusRight");
+		
+		
+		if (statusRight) {
+			statusRight.SendMessage("RefreshGold");
+		}
+		PublicData.isGameSus = false ;
+		mRoot.gameObject.SetActive(false);
+	}
+
+
+
+	/// <summary>
+	/// 退出
+	/// </summary>
+	public void QuitFreeCoinsAndOffineGold()
+	{
+		mRoot.gameObject.SetActive(false);
+
+
+	}
+
+
+
+
+
+}

@@ -1,0 +1,36 @@
+using UnityEngine;
+using System.Collections;
+
+public class RaceManager : MonoBehaviour {
+
+	[SerializeField]
+	private UILabel RaceTimeLabel;//race timeout label
+
+	[SerializeField]
+	private float RaceTimeLen=600.0F;
+
+	void Start()
+	{
+		RaceTimeLabel.text=string.Empty;
+	}
+	
+	void OnEnable()
+	{
+	}
+		
+	/// <summary>
+	/// Counts RaceTimeLen down as m:ss, so 600 shows "10:00" and 75.4 left shows "1:15". Time spent
+	/// with isGameSus set is not counted.
+	/// </summary>
+	private IEnumerator StartRaceTimeClac()
+	{
+		float start=0;
+		while(start<RaceTimeLen)
+		{
+			RaceTimeLabel.text=((int)((RaceTimeLen-start)/60))+":"+((int)((RaceTimeLen-start)%60)).ToString("00");
+			if(!PublicData.isGameSus)
+				start+=Time.deltaTime;
+			yield return 1;
+		}
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Has no members, so nothing can be called on it.
+/// </summary>
+public class ShareAndroid
+{
+}

@@ -1,0 +1,38 @@
+using UnityEngine;
+
+/// <summary>
+/// Sets up one group of fish: each child gets its own spacing offset, and the shared speed, line
+/// and delay are sent down to all of them.
+/// </summary>
+public class fishSG : MonoBehaviour {
+
+	private float po = 0;
+	public float speed;
+	public int line;
+	public float delay;
+	public float distance;
+	
+	// Use this for initialization
+	void Start () {
+		SetDis();
+		gameObject.BroadcastMessage("SetSpeed",speed);
+		gameObject.BroadcastMessage("SetLine",line);
+		gameObject.BroadcastMessage("SetDelay",delay);
+	}
+	
+	void SetDis()
+	{
+		// Children get offsets 0, distance, 2*distance, and so on, in child order; po is never
+		// reset, so calling this again continues from the last value.
+		for(int i = 0; i < transform.childCount; i++)
+		{
+			transform.GetChild(i).gameObject.SendMessage("SetDis",po);
+			po += distance;
+		}
+	}
+	
+	void SetPathTyp(int t)
+	{
+		gameObject.BroadcastMessage("SetPathTyp",t);
+	}
+}
