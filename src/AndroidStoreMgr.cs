@@ -105,7 +105,7 @@ public class AndroidStoreMgr : MonoBehaviour {
 	
 	void InitYDMM()
 	{
-		if(BuildCfg.mPackgeType == PackgeType.LT || BuildCfg.mPackgeType == PackgeType.DX)
+		if(BuildCfg.mPackgeType == PackgeType.UNIPAY || BuildCfg.mPackgeType == PackgeType.DX)
 		{
 			return;
 		}
@@ -135,7 +135,7 @@ public class AndroidStoreMgr : MonoBehaviour {
 	/// </summary>
 	void m_BuyProduct(string PID , int num)
 	{
-		if(BuildCfg.mPackgeType == PackgeType.LT || BuildCfg.mPackgeType == PackgeType.DX)
+		if(BuildCfg.mPackgeType == PackgeType.UNIPAY || BuildCfg.mPackgeType == PackgeType.DX)
 		{
 			using (AndroidJavaClass JC = new AndroidJavaClass("com.dravivia.ailaoyu.CustomUnityPlayerActivity"))
 			{
@@ -168,7 +168,7 @@ public class AndroidStoreMgr : MonoBehaviour {
 	
 	void m_BuyEgamePay(string Alies)
 	{
-		if(BuildCfg.mPackgeType == PackgeType.LT)
+		if(BuildCfg.mPackgeType == PackgeType.UNIPAY)
 		{
 			ShowPurchaseFailedInfo("非联通卡");
 			return;

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Engine;
-using Engine.Event;
 
 
 public class FreeCoins :  MonoBehaviour {

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Util;
-using Sdk;
 
 public class OfflineReward : MonoBehaviour {
 

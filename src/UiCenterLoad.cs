@@ -1,5 +1,4 @@
 using UnityEngine;
-using XD;
 
 public class UICenterLoad : MonoBehaviour {
 

@@ -1,0 +1,167 @@
+// The player's side of the example host: reads one command a line and plays it as the phone would
+// (touches, tilt, the back key, the SIM carrier's answer), the physics (colliders touching) and the
+// display (printing the screen).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+
+namespace Example
+{
+	public class Player
+	{
+		public const float Frame = 1f / 60f;
+		public readonly List<string> Printed = new List<string>();
+
+		/// <summary>A fresh install: no saves, every static of the game as at a new process start.</summary>
+		public static Player Launch() { return Start(false); }
+
+		/// <summary>The app started again: saves kept, everything else new.</summary>
+		public static Player Relaunch() { return Start(true); }
+
+		static Player Start(bool keepSaves)
+		{
+			foreach (Type t in typeof(MainMenu).Assembly.GetTypes())
+				if (t.TypeInitializer != null && !t.ContainsGenericParameters && (t.Namespace == null || !t.Namespace.StartsWith("UnityEngine")))
+					t.TypeInitializer.Invoke(null, null);
+			if (keepSaves) EngineHost.Restart(); else EngineHost.Reset();
+			Scenes.Register();
+			EngineHost.Start();
+			return new Player();
+		}
+
+		public void Wait(float seconds) { EngineHost.Run(seconds, Frame); }
+
+		/// <summary>Plays one command line; returns an error text, or null.</summary>
+		public string Do(string line)
+		{
+			string[] w = line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+			if (w.Length == 0 || w[0].StartsWith("#")) return null;
+			try
+			{
+				switch (w[0])
+				{
+					case "wait": Wait(F(w[1])); return null;
+					case "press": return Press(w[1], w.Length > 3 ? new Vector2(F(w[2]), F(w[3])) : (Vector2?)null);
+					case "drag": return Drag(w[1], new Vector2(F(w[2]), F(w[3])));
+					case "slider": return Slide(w[1], F(w[2]));
+					case "tilt": Input.acceleration = new Vector3(F(w[1]), F(w[2]), w.Length > 3 ? F(w[3]) : 0); EngineHost.Step(Frame); return null;
+					case "flick": return Flick(w.Length > 1 ? F(w[1]) : 20);
+					case "back": Input.PressKey(KeyCode.Escape); EngineHost.Step(Frame); return null;
+					case "touch": return Touching(w[1], w[2]);
+					case "sim": return Sim(w[1]);
+					case "screen": Print(); return null;
+					default: return "unknown command: " + w[0];
+				}
+			}
+			catch (Exception ex) when (ex is IndexOutOfRangeException || ex is FormatException)
+			{
+				return "bad command: " + line.Trim();
+			}
+		}
+
+		static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+		/// <summary>Finds an active object by name or by the tail of its path ("Parent/Child").</summary>
+		public static GameObject Find(string path)
+		{
+			string[] parts = path.Split('/');
+			foreach (GameObject go in EngineHost.Live())
+			{
+				if (!go.activeInHierarchy) continue;
+				Transform t = go.transform;
+				int i = parts.Length - 1;
+				while (i >= 0 && t != null && t.gameObject.name == parts[i]) { t = t.parent; i--; }
+				if (i < 0) return go;
+			}
+			return null;
+		}
+
+		/// <summary>An NGUI button: pressed, released and clicked, with the touch at a position if given.</summary>
+		public string Press(string name, Vector2? at = null)
+		{
+			GameObject go = Find(name);
+			if (go == null) return "no active object " + name;
+			if (at.HasValue) Input.AddTouch(at.Value);
+			go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+			EngineHost.Step(Frame);
+			if (go.activeInHierarchy)
+			{
+				if (at.HasValue) Input.AddTouch(at.Value);
+				go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+				go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			}
+			EngineHost.Step(Frame);
+			return null;
+		}
+
+		public string Drag(string name, Vector2 delta)
+		{
+			GameObject go = Find(name);
+			if (go == null) return "no active object " + name;
+			go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+			go.SendMessage("OnDrag", delta, SendMessageOptions.DontRequireReceiver);
+			EngineHost.Step(Frame);
+			if (go.activeInHierarchy) go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+			EngineHost.Step(Frame);
+			return null;
+		}
+
+		public string Slide(string name, float value)
+		{
+			GameObject go = Find(name);
+			UISlider s = go == null ? null : go.GetComponent<UISlider>();
+			if (s == null) return "no active slider " + name;
+			s.sliderValue = value;
+			if (s.eventReceiver != null) s.eventReceiver.SendMessage(s.functionName, s.sliderValue, SendMessageOptions.DontRequireReceiver);
+			EngineHost.Step(Frame);
+			return null;
+		}
+
+		/// <summary>A quick tilt of the phone towards the player: the gyro's rate on x for one frame.</summary>
+		public string Flick(float rate)
+		{
+			Input.gyro.rotationRate = new Vector3(rate, 0, 0);
+			EngineHost.Step(Frame);
+			Input.gyro.rotationRate = Vector3.zero;
+			EngineHost.Step(Frame);
+			return null;
+		}
+
+		/// <summary>The physics' part: two named objects' colliders touch.</summary>
+		public string Touching(string a, string b)
+		{
+			GameObject ga = Find(a), gb = Find(b);
+			if (ga == null || gb == null) return "no active object " + (ga == null ? a : b);
+			EngineHost.Touch(ga.GetComponent<Collider>(), gb.GetComponent<Collider>());
+			EngineHost.Step(Frame);
+			return null;
+		}
+
+		/// <summary>The phone's answer to the store's SIM question (a SIMTYPE number).</summary>
+		public string Sim(string code)
+		{
+			GameObject go = GameObject.Find("PayWrapper_mm_Handler");
+			if (go == null) return "no store handler";
+			go.SendMessage("SetSimType", code);
+			EngineHost.Step(Frame);
+			return null;
+		}
+
+		/// <summary>The display: the loaded scene and the text of the active labels.</summary>
+		public void Print()
+		{
+			StringBuilder sb = new StringBuilder("== " + Application.loadedLevelName);
+			foreach (GameObject go in EngineHost.Live())
+			{
+				UILabel l = go.GetComponent<UILabel>();
+				if (l != null && l.enabled && go.activeInHierarchy && l.text != "") sb.Append("\n  " + go.name + ": " + l.text);
+			}
+			string screen = sb.ToString();
+			Printed.Add(screen);
+			Console.WriteLine(screen);
+		}
+	}
+}
