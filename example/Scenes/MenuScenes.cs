@@ -12,7 +12,7 @@ namespace Example
 		static void Boot() { }
 		static void Splash() { }
 		static void Splash2() { }
-		static void MainMenu() { }
+		static void StartMenu() { }
 		static void TemplateMenu() { }
 	}
 }

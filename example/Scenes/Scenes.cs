@@ -10,7 +10,7 @@ namespace Example
 			EngineHost.RegisterScene("Boot", Boot);
 			EngineHost.RegisterScene("SpalshScreen", Splash);
 			EngineHost.RegisterScene("SpalshScreen2", Splash2);
-			EngineHost.RegisterScene("Start", MainMenu);
+			EngineHost.RegisterScene("Start", StartMenu);
 			EngineHost.RegisterScene("Choose1", Choose);
 			EngineHost.RegisterScene("Loading", LoadingScene);
 			EngineHost.RegisterScene("Scene11", () => GameScene(1, false));
