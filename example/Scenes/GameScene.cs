@@ -7,6 +7,10 @@ namespace Example
 	public static partial class Scenes
 	{
 		static void RegisterGamePrefabs() { }
-		static void GameScene(int sceneTyp, bool race) { }
+		static void GameScene(int sceneTyp, bool race)
+		{
+			GamePanels(sceneTyp, race);
+			GameStore(sceneTyp);
+		}
 	}
 }
