@@ -23,6 +23,14 @@ public class DailyBonusMger : MonoBehaviour {
 
 
 	public  void ShowDailyBonusUI(){
+		if (OpenThisTimes <= 0) return;
+		OpenThisTimes--;
+		mRootTs.gameObject.SetActive(true);
+		SetRandomItem();
+		Ts.Reset();
+		Ts.Play(true);
+		QuitTs.gameObject.SetActive(false);
+		StartCoroutine("WaitshowQuit");
 	}
 
 	IEnumerator WaitshowQuit()

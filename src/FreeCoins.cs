@@ -24,10 +24,21 @@ public class FreeCoins :  MonoBehaviour {
 
 	}
 	public void ShowFreeCoinUi(){
-
+		mRoot.gameObject.SetActive(true);
+		NetGold.gameObject.SetActive(true);
+		OfflineGold.gameObject.SetActive(false);
+		PublicData.isGameSus = true ;
+		Tws.Reset();
+		Tws.Play(true);
 	}
 	public void ShowOffLineGold()
 	{ 
+		mRoot.gameObject.SetActive(true);
+		OfflineGold.gameObject.SetActive(true);
+		NetGold.gameObject.SetActive(false);
+		PublicData.isGameSus = true ;
+		Tws.Reset();
+		Tws.Play(true);
 	}
 
 	/// <summary>

@@ -26,6 +26,12 @@ public class GoldGitf : MonoBehaviour
     }
     public void ShowGoldGiftUi()
     {
+        mRoot.gameObject.SetActive(true);
+        PublicData.isGameSus = true;
+        Tws.Reset();
+        Tws.Play(true);
+        QuitTs.gameObject.SetActive(false);
+        StartCoroutine("WatiForShowQuit");
     }
     /// <summary>
     /// The quit control appears only after a 2 s delay.

@@ -61,6 +61,8 @@ public class LoadScene : MonoBehaviour {
 		yield return 1;
 		Instantiate(paoObj);
 		yield return 1;
+		Instantiate(DailyReward);
+		yield return 1;
 
 		GameObject UiParent = (GameObject)Instantiate (PauseUIObj);
 		// Reparenting keeps the world transform, so the local position and scale are reset to sit

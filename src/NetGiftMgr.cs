@@ -41,6 +41,12 @@ public class NetGiftMgr : MonoBehaviour
 
     public void ShowNetGiftUi()
     {
+        mRoot.gameObject.SetActive(true);
+        PublicData.isGameSus = true;
+        Tws.Reset();
+        Tws.Play(true);
+        QuitTs.gameObject.SetActive(false);
+        StartCoroutine("WatiForShowQuit");
     }
 
     IEnumerator WatiForShowQuit()

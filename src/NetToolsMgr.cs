@@ -25,6 +25,12 @@ public class NetToolsMgr : MonoBehaviour
 
     public void ShowNetToolsGiftUi()
     {
+        mRoot.gameObject.SetActive(true);
+        PublicData.isGameSus = true;
+        Tws.Reset();
+        Tws.Play(true);
+        QuitTs.gameObject.SetActive(false);
+        StartCoroutine("WatiForShowQuit");
     }
 
     /// <summary>

@@ -16,6 +16,7 @@ public class RaceManager : MonoBehaviour {
 	
 	void OnEnable()
 	{
+		StartCoroutine("StartRaceTimeClac");
 	}
 		
 	/// <summary>

@@ -1365,6 +1365,7 @@ public class SceneControl : MonoBehaviour {
     void Start2()
     {
         PublicData.isStart = true;
+        PublicData.isIni = true;
         wang.transform.localPosition = new Vector3(0f, 7f, 192f);
         PublicData.isGameSus = false;
        

@@ -23,6 +23,7 @@ public class menumain : MonoBehaviour {
 
 	public void restart()
 	{
+		Application.LoadLevel(Application.loadedLevel);
 	}
 
 	public void startGame()
