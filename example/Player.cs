@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
+using System.Reflection.Emit;
 using System.Text;
 using UnityEngine;
 
@@ -23,13 +24,27 @@ namespace Example
 
 		static Player Start(bool keepSaves)
 		{
+			string loginServer = BuildCfg.DailyRewardUrl;
 			foreach (Type t in typeof(MainMenu).Assembly.GetTypes())
-				if (t.TypeInitializer != null && !t.ContainsGenericParameters && (t.Namespace == null || !t.Namespace.StartsWith("UnityEngine")))
-					t.TypeInitializer.Invoke(null, null);
+				if (!t.ContainsGenericParameters && (t.Namespace == null || !t.Namespace.StartsWith("UnityEngine"))) ResetStatics(t);
+			BuildCfg.DailyRewardUrl = loginServer;
 			if (keepSaves) EngineHost.Restart(); else EngineHost.Reset();
 			Scenes.Register();
 			EngineHost.Start();
 			return new Player();
+		}
+
+		/// <summary>Sets a class's statics as a new process has them: defaults, then its static constructor run again.</summary>
+		static void ResetStatics(Type t)
+		{
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+			if (t.TypeInitializer == null) return;
+			DynamicMethod rerun = new DynamicMethod("cctor", null, Type.EmptyTypes, t.Module, true);
+			ILGenerator il = rerun.GetILGenerator();
+			il.Emit(OpCodes.Call, t.TypeInitializer);
+			il.Emit(OpCodes.Ret);
+			rerun.Invoke(null, null);
 		}
 
 		public void Wait(float seconds) { EngineHost.Run(seconds, Frame); }
@@ -51,6 +66,7 @@ namespace Example
 					case "flick": return Flick(w.Length > 1 ? F(w[1]) : 20);
 					case "back": Input.PressKey(KeyCode.Escape); EngineHost.Step(Frame); return null;
 					case "touch": return Touching(w[1], w[2]);
+					case "catch": return Catch(w.Length > 1 ? w[1] : null);
 					case "sim": return Sim(w[1]);
 					case "screen": Print(); return null;
 					default: return "unknown command: " + w[0];
@@ -138,6 +154,42 @@ namespace Example
 			EngineHost.Touch(ga.GetComponent<Collider>(), gb.GetComponent<Collider>());
 			EngineHost.Step(Frame);
 			return null;
+		}
+
+		/// <summary>The physics' part of a lift: the net's live collider touches the nearest fish (of that name if given).</summary>
+		public string Catch(string name)
+		{
+			GameObject net = null, fish = null;
+			foreach (GameObject go in EngineHost.Live())
+				if (go.name == "paicollider" && go.activeInHierarchy && go.GetComponent<Collider>().enabled) net = go;
+			if (net == null) return "the net is not down";
+			foreach (GameObject go in EngineHost.Live())
+			{
+				Collider c = go.GetComponent<Collider>();
+				if (go.layer != 9 || c == null || !c.enabled || !go.activeInHierarchy || name != null && go.name != name) continue;
+				if (fish == null || Flat(go, net) < Flat(fish, net)) fish = go;
+			}
+			if (fish == null) return "no fish under the net";
+			EngineHost.Touch(net.GetComponent<Collider>(), fish.GetComponent<Collider>());
+			EngineHost.Step(Frame);
+			return null;
+		}
+
+		static float Flat(GameObject a, GameObject b)
+		{
+			Vector3 d = a.transform.position - b.transform.position;
+			return d.x * d.x + d.y * d.y;
+		}
+
+		/// <summary>The physics' part for the coins, on the coins' target: a coin that reaches it touches its collider.</summary>
+		public class GoldRecContact : MonoBehaviour
+		{
+			void Update()
+			{
+				foreach (GameObject go in EngineHost.Live())
+					if (go.GetComponent<gold>() != null && go.activeInHierarchy && Vector3.Distance(go.transform.position, transform.position) < 0.1f)
+						EngineHost.Touch(go.GetComponent<Collider>(), GetComponent<Collider>());
+			}
 		}
 
 		/// <summary>The phone's answer to the store's SIM question (a SIMTYPE number).</summary>

@@ -30,6 +30,9 @@ public static class BuildCfg
 
 	public static bool HasInitStore = false;
 
+	//Login server of the daily reward
+	public static string DailyRewardUrl = "http://203.0.113.10/api.game.example/root/api.php?api=GameLogin&format=json";
+
 	public static bool HasShowDXLogo = false;
     public static SIMTYPE mPayType = SIMTYPE.DeFault;
     public static Dictionary<string, object> mYDMMDict = new Dictionary<string, object>();
@@ -49,8 +52,8 @@ public static class BuildCfg
 		{
 			if (Exp < LevelExp[i+1]) {return i+1;}
 		}
-		// Experience at or beyond the last threshold falls through to level 1.
-		return 1;
+		// Experience at or beyond the last threshold stays at the top level.
+		return LevelExp.Count;
 	}
 	public static int FindLeveReward(int Level)
 	{

@@ -57,7 +57,7 @@ public class DailyReward : MonoBehaviour
             "\"mac\":\"" + SystemInfo.deviceUniqueIdentifier + "\"}";
         byte[] postBytes = Encoding.UTF8.GetBytes(data);
         Debug.LogError("SystemInfo.deviceUniqueIdentifier =" + SystemInfo.deviceUniqueIdentifier);
-        string url = "http://203.0.113.10/api.game.example/root/api.php?api=GameLogin&format=json";
+        string url = BuildCfg.DailyRewardUrl;
         WWW www = new WWW(url, postBytes, headers);
         yield return www;
         if (www.error != null)

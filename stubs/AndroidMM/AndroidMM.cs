@@ -11,8 +11,8 @@ public static class AndroidMM
 	public static float fMoney;
 
 	public static bool Initialized;
-	public static readonly List<string> Orders = new List<string>();     // product ids, in order
-	public static readonly List<string> Messages = new List<string>();   // toast texts, in order
+	public static List<string> Orders = new List<string>();     // product ids, in order
+	public static List<string> Messages = new List<string>();   // toast texts, in order
 
 	public static void initSDK(string appId, string appKey)
 	{

@@ -49,6 +49,7 @@ namespace UnityEngine
 		/// <summary>Forgets every object, scene, prefab, save and input: a new start of the app.</summary>
 		public static void Reset()
 		{
+			foreach (GameObject go in objects) { go.destroyed = true; foreach (Component c in go.components) c.destroyed = true; }
 			objects.Clear(); destroys.Clear(); loads.Clear(); posted.Clear(); sceneNames.Clear(); scenes.Clear();
 			prefabBuilders.Clear(); prefabs.Clear(); Exceptions.Clear(); Logs.Clear(); AndroidCalls.Clear();
 			building = null; buildingPrefab = false; QuitRequested = false; Vibrations = 0; fixedTime = 0;
@@ -519,7 +520,7 @@ namespace UnityEngine
 		{
 			if (r.wait is WaitForSeconds) return Time.time >= r.resumeAt;
 			if (r.wait is AsyncOperation) return ((AsyncOperation)r.wait).isDone;
-			if (r.wait is WWW) return ((WWW)r.wait).isDone;
+			if (r.wait is WWW) { WWW w = (WWW)r.wait; if (!w.isDone) w.Wait((int)(Time.unscaledDeltaTime * 1000)); return w.isDone; }
 			if (r.wait is Coroutine) { Routine inner = ((Coroutine)r.wait).routine; return inner == null || inner.done; }
 			return true;
 		}
