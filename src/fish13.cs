@@ -222,9 +222,9 @@ public class fish13 : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Decrements the same fish12Num counter as fish12, so both kinds share one population count.
+	/// Lowers the live counter fish13Num that SceneControl caps at five.
 	/// </summary>
 	void Die(){
-		PublicData.fish12Num--;	
+		PublicData.fish13Num--;	
 	}
 }
