@@ -292,6 +292,7 @@ public class ChooseScene : MonoBehaviour {
 	public void EnterIntoFinshingRace()
 	{
 		// The target scene is stored in PublicData.loadName and the "Loading" scene loads it.
+		PublicData.Scene_GoldAddtive=0f;
 		Destroy(ChooseUI);
 		PublicData.loadName = "SceneRace";
 		Application.LoadLevel("Loading");
@@ -300,6 +301,7 @@ public class ChooseScene : MonoBehaviour {
 	}
 
 	void EnterScene1() {
+		PublicData.Scene_GoldAddtive=0f;
 		Destroy(ChooseUI);
 		PublicData.loadName = "Scene11";
 		Application.LoadLevel("Loading");
