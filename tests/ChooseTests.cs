@@ -172,10 +172,12 @@ public class ChooseTests
 	public void LoadingLoadsTheChosenSceneBesideItThenRemovesItself()
 	{
 		Player p = Choose();
+		EngineHost.AsyncLoadSeconds = 1.2f;
 		p.Do("press EnterScene1");
-		Assert.NotNull(Player.Find("LoadUI/Dots"));
 		Assert.NotNull(Player.Find("SceneLoading"));
-		p.Wait(0.1f);
+		p.Wait(0.6f);
+		Assert.Equal(".", Player.Find("LoadUI/Dots").GetComponent<UILabel>().text);
+		p.Wait(0.7f);
 		Assert.Equal("Scene11", Application.loadedLevelName);
 		Assert.Null(Player.Find("LoadUI"));
 		Assert.Null(Player.Find("SceneLoading"));

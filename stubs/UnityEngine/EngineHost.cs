@@ -21,7 +21,7 @@ namespace UnityEngine
 			public bool done;
 		}
 
-		class Load { public string name; public bool additive; public AsyncOperation op; public int frames; }
+		class Load { public string name; public bool additive; public AsyncOperation op; public float elapsed; }
 
 		static List<GameObject> objects = new List<GameObject>();
 		static List<GameObject> building;
@@ -43,6 +43,8 @@ namespace UnityEngine
 		/// <summary>The Android bridge's calls: "field.method(arg, ...)".</summary>
 		public static readonly List<string> AndroidCalls = new List<string>();
 		public static bool QuitRequested;
+		/// <summary>How long an asynchronous scene load takes, in real time.</summary>
+		public static float AsyncLoadSeconds = 0.05f;
 		public static bool EchoLogs;
 		public static int Vibrations;
 
@@ -52,7 +54,7 @@ namespace UnityEngine
 			foreach (GameObject go in objects) { go.destroyed = true; foreach (Component c in go.components) c.destroyed = true; }
 			objects.Clear(); destroys.Clear(); loads.Clear(); posted.Clear(); sceneNames.Clear(); scenes.Clear();
 			prefabBuilders.Clear(); prefabs.Clear(); Exceptions.Clear(); Logs.Clear(); AndroidCalls.Clear();
-			building = null; buildingPrefab = false; QuitRequested = false; Vibrations = 0; fixedTime = 0;
+			building = null; buildingPrefab = false; QuitRequested = false; AsyncLoadSeconds = 0.05f; Vibrations = 0; fixedTime = 0;
 			Time.ResetClock(); Input.Clear(); PlayerPrefs.DeleteAll();
 			Application.loadedLevelName = ""; Application.loadedLevel = -1;
 		}
@@ -131,7 +133,7 @@ namespace UnityEngine
 			Input.EndFrame();
 			foreach (Load l in loads.ToArray())
 			{
-				if (l.op != null && ++l.frames < 3) { l.op.progress = 0.3f * l.frames; continue; }
+				if (l.op != null && (l.elapsed += Time.unscaledDeltaTime) < AsyncLoadSeconds) { l.op.progress = 0.9f * l.elapsed / AsyncLoadSeconds; continue; }
 				loads.Remove(l);
 				BuildScene(l.name, l.additive);
 				if (l.op != null) { l.op.progress = 1; l.op.isDone = true; }
