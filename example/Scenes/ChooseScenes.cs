@@ -48,8 +48,16 @@ namespace Example
 			Set(choose, "ChooseUI", ui);
 			choose.DailyGiftUITs = Obj("DailyGift", ui).transform;
 			choose.mGRc = Obj<goldRec>("StatusRight", ui);
-			Set(choose.mGRc, "goldLabel", Label("GoldLabel", choose.mGRc.gameObject));
-			Set(choose.mGRc, "goldT", choose.mGRc.transform);
+			UILabel goldL = Label("GoldLabel", choose.mGRc.gameObject);
+			GameObject target = Obj("GoldRec", choose.mGRc.gameObject);
+			target.layer = 12;
+			target.AddComponent<BoxCollider>();
+			target.AddComponent<Player.GoldRecContact>();
+			foreach (goldRec r in new[] { choose.mGRc, target.AddComponent<goldRec>() })
+			{
+				Set(r, "goldLabel", goldL);
+				Set(r, "goldT", choose.mGRc.transform);
+			}
 
 			ChooseSceneStoreNode node = root.AddComponent<ChooseSceneStoreNode>();
 			GameObject hint = Obj("SceneHint", root);
