@@ -187,7 +187,7 @@ namespace Example
 			void Update()
 			{
 				foreach (GameObject go in EngineHost.Live())
-					if (go.GetComponent<gold>() != null && go.activeInHierarchy && Vector3.Distance(go.transform.position, transform.position) < 0.1f)
+					if (Vector3.Distance(go.transform.position, transform.position) < 0.1f && go.GetComponent<gold>() != null && go.activeInHierarchy)
 						EngineHost.Touch(go.GetComponent<Collider>(), GetComponent<Collider>());
 			}
 		}

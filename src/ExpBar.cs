@@ -33,7 +33,7 @@ public class ExpBar : MonoBehaviour
         exp+= (int)e;
         DataBinding.SetInt("exp",exp);
         exEx += (int)e;
-        if (exEx > lvEx)
+        if (exEx >= lvEx)
         {
             Instantiate(Resources.Load("buff"), expLabel.transform.position, Quaternion.identity);
 
