@@ -27,14 +27,14 @@ public class body : MonoBehaviour
                 // fTyp 9 gives no score and sends Bomb instead.
                 if (fTyp != 9)
                 {
-                    other.SendMessage("AddScore", sc); 
+                    other.transform.parent.SendMessage("AddScore", sc); 
                 }
             }
             // Types 5 to 8 each send a different message to the net, spawn the "buff" effect and
             // play the "jinengs" sound only when both the music and sound flags are on.
             if (fTyp == 5)
             {
-                other.SendMessage("Enhance");
+                other.transform.parent.SendMessage("Enhance");
                 Instantiate(Resources.Load("buff"),transform.position,Quaternion.identity);
 
                 if(PublicData.isMusicOn && SoundManager.GetInstance().SoundOn)
@@ -44,7 +44,7 @@ public class body : MonoBehaviour
             }
             else if (fTyp == 6)
             {
-                other.SendMessage("SpeedUp");
+                other.transform.parent.SendMessage("SpeedUp");
                 Instantiate(Resources.Load("buff"), transform.position, Quaternion.identity);
 
                 if (PublicData.isMusicOn && SoundManager.GetInstance().SoundOn)
@@ -54,7 +54,7 @@ public class body : MonoBehaviour
             }
             else if (fTyp == 7)
             {
-                other.SendMessage("Dun");
+                other.transform.parent.SendMessage("Dun");
                 Instantiate(Resources.Load("buff"), transform.position, Quaternion.identity);
 
                 if (PublicData.isMusicOn && SoundManager.GetInstance().SoundOn)
@@ -64,7 +64,7 @@ public class body : MonoBehaviour
             }
             else if (fTyp == 8)
             {
-                other.SendMessage("DoubleJin");
+                other.transform.parent.SendMessage("DoubleJin");
                 Instantiate(Resources.Load("buff"), transform.position, Quaternion.identity);
 
                 if (PublicData.isMusicOn && SoundManager.GetInstance().SoundOn)
@@ -74,7 +74,7 @@ public class body : MonoBehaviour
             }
             else if (fTyp == 9)
             {
-                other.SendMessage("Bomb");
+                other.transform.parent.SendMessage("Bomb");
             }
             // Die is sent before Destroy, so the parent can react while it still exists; Destroy
             // only takes effect at the end of the frame.
