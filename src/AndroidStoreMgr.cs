@@ -131,7 +131,7 @@ public class AndroidStoreMgr : MonoBehaviour {
 	
 	#region M_CALL
 	/// <summary>
-	/// For LT and DX packages the unable-to-buy dialog is shown and no order is placed.
+	/// For UNIPAY (LT) and DX packages the unable-to-buy dialog is shown and no order is placed.
 	/// </summary>
 	void m_BuyProduct(string PID , int num)
 	{

@@ -219,7 +219,7 @@ public class fish12 : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Lowers the shared live counter fish12Num; the catch path calls this once before the object
+	/// Lowers the live counter fish12Num; the catch path calls this once before the object
 	/// is destroyed.
 	/// </summary>
 	void Die(){
