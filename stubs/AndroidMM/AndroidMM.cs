@@ -10,13 +10,11 @@ public static class AndroidMM
 	public static float fHP;
 	public static float fMoney;
 
-	public static bool Initialized;
 	public static List<string> Orders = new List<string>();     // product ids, in order
 	public static List<string> Messages = new List<string>();   // toast texts, in order
 
 	public static void initSDK(string appId, string appKey)
 	{
-		Initialized = true;
 		Debug.Log("AndroidMM.initSDK");
 	}
 

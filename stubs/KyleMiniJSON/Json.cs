@@ -7,14 +7,13 @@ namespace KyleMiniJSON
 {
 	public static class Json
 	{
-		// Null for null or malformed text; a leading byte-order mark is skipped.
+		// Null for null or malformed text.
 		public static object Deserialize(string json)
 		{
 			if (json == null) return null;
 			try
 			{
-				var options = new JsonDocumentOptions { AllowTrailingCommas = true, CommentHandling = JsonCommentHandling.Skip };
-				using (JsonDocument doc = JsonDocument.Parse(json.TrimStart('\uFEFF'), options))
+				using (JsonDocument doc = JsonDocument.Parse(json))
 				{
 					return Convert(doc.RootElement);
 				}

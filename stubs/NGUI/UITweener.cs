@@ -4,10 +4,7 @@ using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
 {
-	public enum Style { Once, Loop, PingPong }
-
 	public float duration = 1f;
-	public Style style = Style.Once;
 
 	float factor;
 	float direction = 1f;
@@ -28,24 +25,10 @@ public abstract class UITweener : MonoBehaviour
 
 	void Update()
 	{
-		factor = duration > 0f ? factor + direction * Time.deltaTime / duration : (direction > 0f ? 1f : 0f);
-		bool finished = false;
+		factor = duration > 0f ? factor + direction * Time.deltaTime / duration : direction;
 		// The end is reached once the factor is within float error of it.
-		if (direction > 0f ? factor >= 1f - 1e-5f : factor <= 1e-5f)
-		{
-			if (style == Style.Loop)
-				factor = direction > 0f ? Mathf.Clamp01(factor - 1f) : Mathf.Clamp01(factor + 1f);
-			else if (style == Style.PingPong)
-			{
-				factor = Mathf.Clamp01(direction > 0f ? 2f - factor : -factor);
-				direction = -direction;
-			}
-			else
-			{
-				factor = direction > 0f ? 1f : 0f;
-				finished = true;
-			}
-		}
+		bool finished = direction > 0f ? factor >= 1f - 1e-5f : factor <= 1e-5f;
+		if (finished) factor = direction > 0f ? 1f : 0f;
 		Apply(factor);
 		if (finished) enabled = false;
 	}

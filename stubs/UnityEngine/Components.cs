@@ -12,7 +12,6 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float orthographicSize = 1;
-		public bool orthographic = true;
 
 		/// <summary>A plain orthographic camera: the screen spans 2*size high around the camera's position.</summary>
 		public Vector3 ScreenToWorldPoint(Vector3 p)
@@ -24,16 +23,10 @@ namespace UnityEngine
 		}
 	}
 
-	public class AudioClip : Object { }
-
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
-		public float volume = 1;
-		public bool loop, mute;
-		public int plays;
 		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; plays++; }
+		public void Play() { isPlaying = true; }
 		public void Pause() { isPlaying = false; }
 		public void Stop() { isPlaying = false; }
 	}
@@ -53,25 +46,15 @@ namespace UnityEngine
 		public Texture mainTexture;
 	}
 
-	public class Renderer : Component
-	{
-		public bool enabled = true;
-		public Material material = new Material();
-	}
-
 	public class ParticleEmitter : Component
 	{
-		public bool emit;
 		public int emitted;
 		public void Emit() { emitted++; }
-		public void Emit(int count) { emitted += count; }
 	}
 
 	public static class Gizmos
 	{
-		public static Color color;
 		public static void DrawWireSphere(Vector3 center, float radius) { }
-		public static void DrawLine(Vector3 from, Vector3 to) { }
 	}
 
 	/// <summary>A real HTTP request: a POST when data is given, else a GET.</summary>
@@ -79,12 +62,10 @@ namespace UnityEngine
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 		readonly Task task;
-		public string url, text, error;
-		public byte[] bytes;
+		readonly string url;
+		public string text, error;
 		public bool isDone { get { return task.IsCompleted; } }
 
-		public WWW(string url) : this(url, null, null) { }
-		public WWW(string url, byte[] postData) : this(url, postData, null) { }
 		public WWW(string url, byte[] postData, Hashtable headers)
 		{
 			this.url = url;
@@ -103,8 +84,7 @@ namespace UnityEngine
 						foreach (DictionaryEntry h in headers) req.Content.Headers.TryAddWithoutValidation(h.Key.ToString(), h.Value.ToString());
 				}
 				HttpResponseMessage res = await client.SendAsync(req).ConfigureAwait(false);
-				bytes = await res.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
-				text = System.Text.Encoding.UTF8.GetString(bytes);
+				text = await res.Content.ReadAsStringAsync().ConfigureAwait(false);
 				if (!res.IsSuccessStatusCode) error = (int)res.StatusCode + " " + res.ReasonPhrase;
 			}
 			catch (Exception ex) { error = ex.GetBaseException().Message; text = ""; }
@@ -140,10 +120,5 @@ namespace UnityEngine
 namespace UnityEngine.UI
 {
 	public class Text : MonoBehaviour { public string text = ""; }
-	public class Image : MonoBehaviour { public Sprite sprite; }
-}
-
-namespace UnityEngine
-{
-	public class Sprite : Object { }
+	public class Image : MonoBehaviour { }
 }

@@ -45,7 +45,6 @@ namespace UnityEngine
 		public static bool QuitRequested;
 		/// <summary>How long an asynchronous scene load takes, in real time.</summary>
 		public static float AsyncLoadSeconds = 0.05f;
-		public static bool EchoLogs;
 		public static int Vibrations;
 
 		/// <summary>Forgets every object, scene, prefab, save and input: a new start of the app.</summary>
@@ -69,7 +68,6 @@ namespace UnityEngine
 
 		public static void RegisterScene(string name, Action build) { sceneNames.Add(name); scenes[name] = build; }
 		public static void RegisterPrefab(string path, Func<GameObject> build) { prefabBuilders[path] = build; prefabs.Remove(path); }
-		public static IList<string> SceneNames { get { return sceneNames; } }
 
 		/// <summary>Builds a prefab: kept out of the scene, cloned by Instantiate.</summary>
 		public static GameObject Prefab(Func<GameObject> build)
@@ -126,11 +124,11 @@ namespace UnityEngine
 				}
 			}
 			ResumeRoutines();
-			foreach (KeyValuePair<Object, float> d in destroys.ToArray())
-				if (d.Value <= Time.time) { destroys.Remove(d); DestroyNow(d.Key); }
 			foreach (MonoBehaviour mb in Running()) Call(mb, "LateUpdate", null);
 			foreach (MonoBehaviour mb in Running()) Call(mb, "OnGUI", null);
 			Input.EndFrame();
+			foreach (KeyValuePair<Object, float> d in destroys.ToArray())
+				if (d.Value <= Time.time) { destroys.Remove(d); DestroyNow(d.Key); }
 			foreach (Load l in loads.ToArray())
 			{
 				if (l.op != null && (l.elapsed += Time.unscaledDeltaTime) < AsyncLoadSeconds) { l.op.progress = 0.9f * l.elapsed / AsyncLoadSeconds; continue; }
@@ -203,8 +201,10 @@ namespace UnityEngine
 			foreach (GameObject go in gos)
 				if (go.activeInHierarchy) foreach (Component c in go.components.ToArray()) if (c is Behaviour) bs.Add((Behaviour)c);
 			foreach (Behaviour b in bs)
+			{
 				if (!b.awoken && !b.destroyed && b.go.activeInHierarchy) { b.awoken = true; Call(b, "Awake", null); }
-			foreach (Behaviour b in bs) Enable(b);
+				Enable(b);
+			}
 		}
 
 		static void Enable(Behaviour b)
@@ -387,7 +387,7 @@ namespace UnityEngine
 		{
 			if (!additive)
 				foreach (GameObject go in objects.ToArray())
-					if (!go.destroyed && go.transform.parent == null && !go.keep) DestroyNow(go);
+					if (!go.destroyed && go.transform.parent == null) DestroyNow(go);
 			Application.loadedLevelName = name;
 			Application.loadedLevel = sceneNames.IndexOf(name);
 			List<GameObject> made = new List<GameObject>();

@@ -8,39 +8,32 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		public static float time, deltaTime, smoothDeltaTime, unscaledDeltaTime, realtimeSinceStartup;
+		public static float time, deltaTime, smoothDeltaTime, unscaledDeltaTime;
 		public static float timeScale = 1;
 		public static float fixedDeltaTime = 0.02f;
 		public static int frameCount;
 
-		internal static void ResetClock() { time = deltaTime = smoothDeltaTime = unscaledDeltaTime = realtimeSinceStartup = 0; timeScale = 1; frameCount = 0; }
+		internal static void ResetClock() { time = deltaTime = smoothDeltaTime = unscaledDeltaTime = 0; timeScale = 1; frameCount = 0; }
 		internal static void Advance(float dt)
 		{
 			unscaledDeltaTime = dt;
-			realtimeSinceStartup += dt;
 			deltaTime = smoothDeltaTime = dt * timeScale;
 			time += deltaTime;
 		}
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-
 	public struct Touch
 	{
 		public Vector2 position;
-		public Vector2 deltaPosition;
-		public TouchPhase phase;
-		public int fingerId;
 	}
 
 	public class Gyroscope
 	{
 		public bool enabled;
 		public Vector3 rotationRate;
-		public Vector3 userAcceleration;
 	}
 
-	public enum KeyCode { None, Escape, Home, Menu, Space, Return }
+	public enum KeyCode { None, Escape }
 
 	/// <summary>The phone's sensors and touches, set by the host; touches and keys last one frame.</summary>
 	public static class Input
@@ -50,17 +43,14 @@ namespace UnityEngine
 		public static readonly Gyroscope gyro = new Gyroscope();
 		public static readonly List<Touch> touches = new List<Touch>();
 		static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
-		static bool mouseDown;
 
 		public static int touchCount { get { return touches.Count; } }
 		public static Touch GetTouch(int i) { return touches[i]; }
 		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
-		public static bool GetMouseButtonDown(int button) { return mouseDown && button == 0; }
-		public static bool GetMouseButton(int button) { return mouseDown && button == 0; }
 
 		public static void PressKey(KeyCode key) { keysDown.Add(key); }
-		public static void AddTouch(Vector2 position) { touches.Add(new Touch { position = position, fingerId = touches.Count }); mousePosition = position; mouseDown = true; }
-		internal static void EndFrame() { keysDown.Clear(); touches.Clear(); mouseDown = false; }
+		public static void AddTouch(Vector2 position) { touches.Add(new Touch { position = position }); mousePosition = position; }
+		internal static void EndFrame() { keysDown.Clear(); touches.Clear(); }
 		internal static void Clear()
 		{
 			EndFrame();
@@ -69,7 +59,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum RuntimePlatform { OSXEditor, WindowsEditor, Android, IPhonePlayer }
+	public enum RuntimePlatform { WindowsEditor, Android }
 
 	public static class Application
 	{
@@ -97,19 +87,17 @@ namespace UnityEngine
 	{
 		public bool isDone;
 		public float progress;
-		public bool allowSceneActivation = true;
 	}
 
 	public static class SleepTimeout
 	{
 		public const int NeverSleep = -1;
-		public const int SystemSetting = -2;
 	}
 
 	public static class Screen
 	{
 		public static int width = 800, height = 480;
-		public static int sleepTimeout = SleepTimeout.SystemSetting;
+		public static int sleepTimeout = -2;
 	}
 
 	/// <summary>Saves kept in memory for the run of the host.</summary>
@@ -126,7 +114,6 @@ namespace UnityEngine
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string def) { object v; return values.TryGetValue(key, out v) && v is string ? (string)v : def; }
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
-		public static void DeleteKey(string key) { values.Remove(key); }
 		public static void DeleteAll() { values.Clear(); }
 		public static void Save() { }
 		internal static Dictionary<string, object> Snapshot() { return new Dictionary<string, object>(values); }
@@ -151,7 +138,6 @@ namespace UnityEngine
 			}
 			return EngineHost.LoadPrefab(path);
 		}
-		public static Object Load(string path, Type type) { return Load(path); }
 	}
 
 	public static class Debug
@@ -167,7 +153,6 @@ namespace UnityEngine
 		{
 			string line = kind + message;
 			EngineHost.Logs.Add(line);
-			if (EngineHost.EchoLogs) Console.Error.WriteLine(line);
 		}
 	}
 

@@ -50,11 +50,6 @@ public class iTween : MonoBehaviour
 		target.transform.position = PointOnPath(path, percent);
 	}
 
-	public static void PutOnPath(GameObject target, Vector3[] path, float percent)
-	{
-		target.transform.position = PointOnPath(path, percent);
-	}
-
 	public static Vector3 PointOnPath(Transform[] path, float percent)
 	{
 		var points = new Vector3[path.Length];
@@ -65,7 +60,7 @@ public class iTween : MonoBehaviour
 	// The point at this fraction of a Catmull-Rom curve through the points, each segment taking an
 	// equal share; a fraction past 0..1 runs on along the end segment. A path whose last point equals
 	// its first is a closed loop.
-	public static Vector3 PointOnPath(Vector3[] path, float percent)
+	static Vector3 PointOnPath(Vector3[] path, float percent)
 	{
 		int n = path.Length;
 		if (n == 0) return Vector3.zero;
