@@ -27,7 +27,12 @@ public class SaveAndLevelTests
 		Assert.Equal(100, PublicData.LvExp(1));
 		Assert.Equal(2, PublicData.GetLv(100));
 		Assert.Equal(3, PublicData.GetLv(300));
-		Assert.Equal(BuildCfg.LevelReward[5], BuildCfg.FindLeveReward(5));
-		Assert.True(BuildCfg.FindLeveReward(30) > BuildCfg.FindLeveReward(29));
+		Assert.Equal(500, BuildCfg.FindLeveReward(5));
+		Assert.Equal(3000, BuildCfg.FindLeveReward(30));
+		int top = BuildCfg.LevelExp.Count, last = BuildCfg.LevelExp[top];
+		Assert.Equal(30, top);
+		Assert.Equal(top, PublicData.GetLv(last - 1));
+		Assert.Equal(top, PublicData.GetLv(last));
+		Assert.Equal(top, PublicData.GetLv(last + 100000));
 	}
 }
