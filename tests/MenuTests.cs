@@ -225,7 +225,6 @@ public class MenuTests
 		p.Wait(0.6f);
 		Assert.True(dj == null);
 
-		new GameObject("gizmo").AddComponent<Gizmo>().SendMessage("OnDrawGizmos");
 		PersonalLog.LogError("shown");
 		BuildCfg.IsDebugOn = false;
 		PersonalLog.LogError("hidden");
