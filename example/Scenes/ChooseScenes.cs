@@ -47,17 +47,9 @@ namespace Example
 			}
 			Set(choose, "ChooseUI", ui);
 			choose.DailyGiftUITs = Obj("DailyGift", ui).transform;
-			choose.mGRc = Obj<goldRec>("StatusRight", ui);
-			UILabel goldL = Label("GoldLabel", choose.mGRc.gameObject);
-			GameObject target = Obj("GoldRec", choose.mGRc.gameObject);
-			target.layer = 12;
-			target.AddComponent<BoxCollider>();
-			target.AddComponent<Player.GoldRecContact>();
-			foreach (goldRec r in new[] { choose.mGRc, target.AddComponent<goldRec>() })
-			{
-				Set(r, "goldLabel", goldL);
-				Set(r, "goldT", choose.mGRc.transform);
-			}
+			GameObject status = Obj("StatusRight", ui);
+			CoinTarget(status, Label("GoldLabel", status));
+			choose.mGRc = status.GetComponent<goldRec>();
 
 			ChooseSceneStoreNode node = root.AddComponent<ChooseSceneStoreNode>();
 			GameObject hint = Obj("SceneHint", root);

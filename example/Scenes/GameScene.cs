@@ -76,17 +76,7 @@ namespace Example
 			GameObject ui = Obj("UI");
 			ui.transform.localPosition = Sea;
 			GameObject status = Obj("StatusRight", ui, 1.2f, 0.8f);
-			UILabel goldL = Label("GoldL", status);
-			GameObject target = Obj("GoldRec", status);
-			target.layer = 12;
-			target.AddComponent<BoxCollider>();
-			target.AddComponent<Player.GoldRecContact>();
-			foreach (GameObject g in new[] { status, target })
-			{
-				goldRec r = g.AddComponent<goldRec>();
-				Set(r, "goldLabel", goldL);
-				Set(r, "goldT", status.transform);
-			}
+			GameObject target = CoinTarget(status, Label("GoldL", status));
 			Set(net, "_gR", status.GetComponent<goldRec>());
 			Set(sc, "StatusRight", status);
 			Set(sc, "GoldRec", target);
