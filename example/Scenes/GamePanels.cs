@@ -34,7 +34,7 @@ namespace Example
 
 		/// <summary>The achievements panel, in the UICenter prefab (UICenterLoad hands it to SceneControl): AchvsManager stays
 		/// active for PublicData's notices, the panel "AchvM" holds one Achv item a fish kind.</summary>
-		static partial void UICenterPanels(GameObject uiCenter, UICenterLoad center)
+		static void UICenterPanels(GameObject uiCenter, UICenterLoad center)
 		{
 			AchvManager am = Obj<AchvManager>("AchvsManager", uiCenter);
 			center.achvBack = Off(Obj("AchvBack", uiCenter));

@@ -166,7 +166,7 @@ namespace Example
 			lm.messageStars = Obj("MessageStars", lm.messageM);
 
 			GamePanels(sceneTyp, race);
-			GameStore(sceneTyp);
+			GameStore();
 		}
 
 		/// <summary>Resources "Load/GameLoad": LoadScene and the pieces it spawns one a frame; registered by each game
@@ -215,8 +215,6 @@ namespace Example
 				return go;
 			});
 		}
-
-		static partial void UICenterPanels(GameObject uiCenter, UICenterLoad center);
 
 		/// <summary>The three treasure boxes (Award, Baohe), hidden by netControl until fish 15 is caught.</summary>
 		static GameObject AwardPrefab()

@@ -183,7 +183,7 @@ namespace Example
 
 		/// <summary>Called at the end of GameScene: the in-game store (StoreControl on "StoreControl", under "UI") and
 		/// its success hint.</summary>
-		static void GameStore(int sceneTyp)
+		static void GameStore()
 		{
 			GameObject ui = GameObject.Find("UI");
 			StorePanel(Obj<StoreControl>("StoreControl", ui));
