@@ -53,8 +53,7 @@ namespace Example
 
 			ChooseSceneStoreNode node = root.AddComponent<ChooseSceneStoreNode>();
 			GameObject hint = Obj("SceneHint", root);
-			hint.transform.localScale = Vector3.zero;
-			Tween<TweenScale>(hint).from = Vector3.zero;
+			Hidden(hint);
 			Button("CloseHint", hint, root, "DestroyInfo");
 			node.SceneHint = hint.transform;
 			node.Info1 = Off(Label("Info1", hint, "hint: scene 1").gameObject).transform;
@@ -73,8 +72,7 @@ namespace Example
 			DailyBonusMger bonus = go.AddComponent<DailyBonusMger>();
 			UnlockScene unlock = go.AddComponent<UnlockScene>();
 			GameObject panel = Off(Obj("Panel", go));
-			TweenScale tween = Tween<TweenScale>(panel);
-			tween.from = Vector3.zero;
+			TweenScale tween = Hidden(panel);
 			bonus.mRootTs = unlock.SceneRoot = panel.transform;
 			bonus.Ts = unlock.AnimTw = tween;
 			bonus.Titile2 = Off(Obj("BonusTitle", panel)).transform;

@@ -234,13 +234,5 @@ namespace Example
 			}
 			return st.gameObject;
 		}
-
-		/// <summary>A hidden panel that its TweenScale shows (forward) and hides (back).</summary>
-		static TweenScale Hidden(GameObject go)
-		{
-			TweenScale tw = Tween<TweenScale>(go);
-			tw.from = go.transform.localScale = Vector3.zero;
-			return tw;
-		}
 	}
 }

@@ -59,8 +59,7 @@ namespace Example
 			Button("Credits", buttons, ui, "ShowZhizuoqunUI");
 			Button("MoreGames", buttons, ui, "OpenMoreGame");
 			GameObject panel = Off(Obj("AboutPanel", ui));
-			TweenScale tw = Tween<TweenScale>(panel);
-			tw.from = Vector3.zero;
+			TweenScale tw = Hidden(panel);
 			Button("Qiut", panel, ui, "Qiut");
 			Set(about, "mRoot", panel.transform);
 			Set(about, "Tws", tw);
