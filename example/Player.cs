@@ -156,7 +156,12 @@ namespace Example
 			return null;
 		}
 
-		/// <summary>The physics' part of a lift: the net's live collider touches the nearest fish (of that name if given).</summary>
+		/// <summary>How far from its centre the net reaches in the sea's x-y plane (world units). The scene gives the net no
+		/// size: its collider is taken as a default unit box, 0.25 across under NetRoot's scale, so 0.125, plus half a fish
+		/// (a tide's fish swim 0.25 apart).</summary>
+		public const float NetReach = 0.25f;
+
+		/// <summary>The physics' part of a lift: the net's live collider touches the nearest fish (of that name if given) within its reach.</summary>
 		public string Catch(string name)
 		{
 			GameObject net = null, fish = null;
@@ -167,7 +172,7 @@ namespace Example
 			{
 				Collider c = go.GetComponent<Collider>();
 				if (go.layer != 9 || c == null || !c.enabled || !go.activeInHierarchy || name != null && go.name != name) continue;
-				if (fish == null || Flat(go, net) < Flat(fish, net)) fish = go;
+				if (Flat(go, net) <= NetReach * NetReach && (fish == null || Flat(go, net) < Flat(fish, net))) fish = go;
 			}
 			if (fish == null) return "no fish under the net";
 			EngineHost.Touch(net.GetComponent<Collider>(), fish.GetComponent<Collider>());

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Example;
 using UnityEngine;
@@ -34,11 +35,20 @@ public class GameTests
 		return EngineHost.Live().Where(g => g.name == name && g.activeInHierarchy && g.GetComponent<Collider>().enabled && Mathf.Abs(g.transform.position.x - 100) < 1.5f);
 	}
 
-	/// <summary>Waits for a fish of that name in the sea, lifts the net and touches it with that fish (and the next nearest).</summary>
+	/// <summary>As a player: tilts the net towards the fish of that name (the middle of the count nearest) until they are
+	/// well within its reach, easing the tilt back slowly enough not to lift, then flicks and catches them.</summary>
 	static void Lift(Player p, string fish, int count = 1)
 	{
-		for (int i = 0; i < 300 && Swimming(fish).Count() < count; i++) p.Wait(0.1f);
 		p.Wait(1);
+		for (int i = 0; i < 1800; i++)
+		{
+			Vector3 net = netControl.Instance.transform.position;
+			Vector3[] near = Swimming(fish).Select(g => g.transform.position - net).Select(d => new Vector3(d.x, d.y, 0)).OrderBy(d => d.magnitude).Take(count).ToArray();
+			if (near.Length == count && near.All(d => d.magnitude < Player.NetReach * 0.75f)) break;
+			Vector3 to = near.Length == 0 ? Vector3.zero : near.Aggregate((a, b) => a + b) * (10f / near.Length);
+			if (to.magnitude > 1) to = to.normalized;
+			p.Do(string.Format(CultureInfo.InvariantCulture, "tilt {0} {1}", to.x, Math.Max(to.y, Input.acceleration.y - 0.05f)));
+		}
 		Assert.Null(p.Do("flick"));
 		for (int i = 0; i < count; i++) Assert.Null(p.Do("catch " + fish));
 	}

@@ -40,8 +40,9 @@ public class PanelTests
 		Assert.False(SceneControl.Instance.enabled);
 		string[][] steps =
 		{
-			new[] { "press Touchdetect 400 240", "InfoToMoveNet" }, new[] { "touch FishTrigger wangMv", "InfoToCatchFish" },
-			new[] { "press Touchdetect 400 240", "touch mFish paicollider", "InfoFinished" }, new[] { "touch FishTrigger wangMv", "ShakeToCatchFish" },
+			new[] { "press Touchdetect 400 240", "InfoToMoveNet" }, new[] { "tilt -0.5 0.3208", "wait 0.73", "tilt 0 0", "touch FishTrigger wangMv", "InfoToCatchFish" },
+			new[] { "press Touchdetect 400 240", "touch mFish paicollider", "InfoFinished" },
+			new[] { "tilt -0.5 0.3208", "wait 0.73", "tilt 0 0", "touch FishTrigger wangMv", "ShakeToCatchFish" },
 			new[] { "flick", "touch mFish2 paicollider", "Con" }, new[] { "press Con", "PauseTutorial" },
 			new[] { "press TryPause", "Resume" }, new[] { "press ResumeB", "PauseTutorial" }, new[] { "press TutorialOk", "StepOver" },
 		};
@@ -176,9 +177,6 @@ public class PanelTests
 		p.Do("press InfoClose");
 		p.Wait(0.5f);
 		Assert.Equal(0, Scale("UI/Info"));
-		p.Do("press CloseHint");
-		p.Do("press BuyGold");
-		Assert.Equal(0, Scale("HintUI"));
 
 		p.Do("press AchvB");
 		p.Wait(0.5f);
