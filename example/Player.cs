@@ -2,7 +2,6 @@
 // (touches, tilt, the back key, the SIM carrier's answer), the physics (colliders touching) and the
 // display (printing the screen).
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
 using System.Reflection.Emit;
@@ -14,7 +13,6 @@ namespace Example
 	public class Player
 	{
 		public const float Frame = 1f / 60f;
-		public readonly List<string> Printed = new List<string>();
 
 		/// <summary>A fresh install: no saves, every static of the game as at a new process start.</summary>
 		public static Player Launch() { return Start(false); }
@@ -216,9 +214,7 @@ namespace Example
 				UILabel l = go.GetComponent<UILabel>();
 				if (l != null && l.enabled && go.activeInHierarchy && l.text != "") sb.Append("\n  " + go.name + ": " + l.text);
 			}
-			string screen = sb.ToString();
-			Printed.Add(screen);
-			Console.WriteLine(screen);
+			Console.WriteLine(sb.ToString());
 		}
 	}
 }
