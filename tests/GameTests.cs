@@ -5,6 +5,7 @@ using System.Linq;
 using Example;
 using UnityEngine;
 using Xunit;
+using static Read;
 
 public class GameTests
 {
@@ -25,11 +26,9 @@ public class GameTests
 		return p;
 	}
 
-	static int Gold { get { return DataBinding.GetInt("gold"); } }
 	static int Charges { get { return DataBinding.GetInt("jn_slow") + DataBinding.GetInt("jn_morefish") + DataBinding.GetInt("jn_moregold"); } }
 	static string Paid { get { return EngineHost.Live().Last(g => g.name == "goldL").GetComponent<UILabel>().text; } }
 	static string NetTexture { get { return ((Material)typeof(netControl).GetField("paiMa", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(netControl.Instance)).mainTexture.name; } }
-	static string Text(string name) { return Player.Find(name).GetComponent<UILabel>().text; }
 	static IEnumerable<GameObject> Swimming(string name)
 	{
 		return EngineHost.Live().Where(g => g.name == name && g.activeInHierarchy && g.GetComponent<Collider>().enabled && Mathf.Abs(g.transform.position.x - 100) < 1.5f);

@@ -1,6 +1,7 @@
 using Example;
 using UnityEngine;
 using Xunit;
+using static Read;
 
 public class MenuTests
 {
@@ -12,7 +13,6 @@ public class MenuTests
 		return p;
 	}
 
-	static float Alpha(string path) { return Player.Find(path).GetComponent<UISprite>().alpha; }
 	static AudioSource Bgm() { return Player.Find("SoundMgr/sounds(Clone)/BGM").GetComponent<AudioSource>(); }
 
 	[Fact]

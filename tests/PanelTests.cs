@@ -2,6 +2,7 @@ using System.Linq;
 using Example;
 using UnityEngine;
 using Xunit;
+using static Read;
 
 public class PanelTests
 {
@@ -21,9 +22,6 @@ public class PanelTests
 	/// <summary>Long stretches of play, stepped as a phone at 4 frames a second.</summary>
 	static void Idle(float seconds) { EngineHost.Run(seconds, 0.25f); }
 
-	static int Gold() { return DataBinding.GetInt("gold"); }
-	static string Text(string path) { return Player.Find(path).GetComponent<UILabel>().text; }
-	static float Alpha(string path) { return Player.Find(path).GetComponent<UIWidget>().alpha; }
 	static float Scale(string path) { return Player.Find(path).transform.localScale.x; }
 
 	/// <summary>Catches as the fish report them: n of a kind, or n gold for kind 9.</summary>
@@ -78,7 +76,7 @@ public class PanelTests
 		Assert.Equal(1, Scale("UI/Mission"));
 		string icon = Player.Find("UI/Mission").GetComponentsInChildren<UISprite>().Single(s => s.gameObject.activeSelf).name;
 		int kind = icon == "jinyuIcon" ? 0 : icon == "goldIcon" ? 9 : int.Parse(icon.Substring(8));
-		int total = int.Parse(Text("MissionTotalL")), gold = Gold();
+		int total = int.Parse(Text("MissionTotalL")), gold = Gold;
 		Catch(kind, total - 1);
 		p.Wait(0.1f);
 		Assert.Equal((total - 1).ToString(), Text("MissionCurL"));
@@ -87,10 +85,10 @@ public class PanelTests
 		Assert.Equal("Finished!", Text("MissionTimeL"));
 		p.Wait(2);
 		int award = new[] { 350, 400, 600, 600, 700, 800, 1200, 800, 1200, 240 }[kind];
-		Assert.Equal(gold + award, Gold());
+		Assert.Equal(gold + award, Gold);
 		Catch(kind, total);
 		p.Wait(2);
-		Assert.Equal(gold + award, Gold());
+		Assert.Equal(gold + award, Gold);
 		Assert.Equal(0, Scale("UI/Mission"));
 
 		Idle(126);
@@ -99,7 +97,7 @@ public class PanelTests
 		Idle(1);
 		Assert.False(PublicData.isMissionPresent);
 		Assert.Equal(0, Scale("UI/Mission"));
-		Assert.Equal(gold + award, Gold());
+		Assert.Equal(gold + award, Gold);
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
@@ -107,23 +105,23 @@ public class PanelTests
 	public void MeterFillsABarEvery45SecondsUpToTenAndClaimPaysTenABar()
 	{
 		Player p = Game();
-		int gold = Gold();
+		int gold = Gold;
 		p.Do("press LinQu");
 		p.Wait(1.5f);
-		Assert.Equal(gold, Gold());
+		Assert.Equal(gold, Gold);
 		Idle(42);
 		Assert.Equal(0, Alpha("tiao1"));
 		Idle(2);
 		Assert.Equal(1, Alpha("tiao1"));
 		p.Do("press LinQu");
 		p.Wait(1.5f);
-		Assert.Equal(gold + 10, Gold());
+		Assert.Equal(gold + 10, Gold);
 		Assert.Equal(0, Alpha("tiao1"));
 		Idle(11 * 45);
 		Assert.Equal(1, Alpha("tiao10"));
 		p.Do("press LinQu");
 		p.Wait(1.5f);
-		Assert.Equal(gold + 110, Gold());
+		Assert.Equal(gold + 110, Gold);
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
@@ -206,10 +204,10 @@ public class PanelTests
 		Assert.True(PublicData.isGameSus);
 		p.Wait(0.5f);
 		Assert.Equal(new[] { "20", "600", "1000" }, new[] { "CurL", "TargetL", "Awards/AwardL" }.Select(l => Text("Achv6/" + l)));
-		int gold = Gold();
+		int gold = Gold;
 		p.Do("press Achv6/GetB");
 		p.Wait(2);
-		Assert.Equal(gold + 1000, Gold());
+		Assert.Equal(gold + 1000, Gold);
 		Assert.Equal(0, Alpha("MessageL"));
 		Assert.Null(Player.Find("Achv6/GetB"));
 		p.Do("press AchvClose");
@@ -234,10 +232,10 @@ public class PanelTests
 		p.Do("press AchvB");
 		p.Wait(0.5f);
 		Assert.Equal("11000", Text("Achv6/Awards/AwardL"));
-		int gold = Gold();
+		int gold = Gold;
 		p.Do("press Achv6/GetB");
 		p.Wait(2);
-		Assert.Equal(gold + 11000, Gold());
+		Assert.Equal(gold + 11000, Gold);
 		Assert.Equal(2, DataBinding.GetInt("Achv6_g"));
 	}
 

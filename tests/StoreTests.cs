@@ -3,6 +3,7 @@ using System.Linq;
 using Example;
 using UnityEngine;
 using Xunit;
+using static Read;
 
 /// <summary>Each test has its own login server, so its game loads start a new streak.</summary>
 public class StoreTests : IDisposable
@@ -45,9 +46,6 @@ public class StoreTests : IDisposable
 		p.Wait(3);
 	}
 
-	static int Gold { get { return DataBinding.GetInt("gold"); } }
-	static string Text(string path) { return Player.Find(path).GetComponent<UILabel>().text; }
-	static float Alpha(string path) { return Player.Find(path).GetComponent<UISprite>().alpha; }
 	static bool Shown(string path) { return Player.Find(path) != null; }
 	static void Pay(string answer) { GameObject.Find("PayWrapper_mm_Handler").SendMessage("OnBillingResult", answer); }
 	static string Counts() { return string.Join(",", new[] { "gold", "jn_slow", "jn_morefish", "jn_moregold", "pai2", "pai3", "pai7", "UnlockedScene" }.Select(DataBinding.GetInt)); }
