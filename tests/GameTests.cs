@@ -347,4 +347,16 @@ public class GameTests
 			Assert.Equal(scene == "Scene21", seen);
 		}
 	}
+
+	[Fact]
+	public void ACaughtFish13FreesItsOwnPlaceInTheCount()
+	{
+		Player p = Game("Scene31");
+		Lift(p, "fish13(Clone)");
+		int twelve = PublicData.fish12Num, thirteen = PublicData.fish13Num;
+		p.Wait(0.5f);
+		Assert.Equal(thirteen - 1, PublicData.fish13Num);
+		Assert.Equal(twelve, PublicData.fish12Num);
+		Assert.Empty(EngineHost.Exceptions);
+	}
 }
