@@ -220,7 +220,6 @@ public class PaiLIst : MonoBehaviour {
 		switch(t)
 		{
 			case 0:
-				p1.SetActive(true);
 				p2.SetActive(false);
 				p3.SetActive(false);
 				p4.SetActive(false);
@@ -228,6 +227,7 @@ public class PaiLIst : MonoBehaviour {
 				p6.SetActive(false);
 				p7.SetActive(false);
 				p8.SetActive(false);
+				p1.SetActive(true);
 				
 				PublicData.paiPrice=25;
 			
@@ -236,13 +236,13 @@ public class PaiLIst : MonoBehaviour {
 				
 			case 1:
 				p1.SetActive(false);
-				p2.SetActive(true);
 				p3.SetActive(false);
 				p4.SetActive(false);
 				p5.SetActive(false);
 				p6.SetActive(false);
 				p7.SetActive(false);
 				p8.SetActive(false);
+				p2.SetActive(true);
 				
 				PublicData.paiPrice=35;
 			
@@ -252,12 +252,12 @@ public class PaiLIst : MonoBehaviour {
 			case 2:
 				p1.SetActive(false);
 				p2.SetActive(false);
-				p3.SetActive(true);
 				p4.SetActive(false);
 				p5.SetActive(false);
 				p6.SetActive(false);
 				p7.SetActive(false);
 				p8.SetActive(false);
+				p3.SetActive(true);
 					
 				PublicData.paiPrice=38;
 			
@@ -268,11 +268,11 @@ public class PaiLIst : MonoBehaviour {
 				p1.SetActive(false);
 				p2.SetActive(false);
 				p3.SetActive(false);
-				p4.SetActive(true);
 				p5.SetActive(false);
 				p6.SetActive(false);
 				p7.SetActive(false);
 				p8.SetActive(false);
+				p4.SetActive(true);
 				
 				PublicData.paiPrice=41;
 			
@@ -284,10 +284,10 @@ public class PaiLIst : MonoBehaviour {
 				p2.SetActive(false);
 				p3.SetActive(false);
 				p4.SetActive(false);
-				p5.SetActive(true);
 				p6.SetActive(false);
 				p7.SetActive(false);
 				p8.SetActive(false);
+				p5.SetActive(true);
 					
 				PublicData.paiPrice=44;
 			
@@ -300,9 +300,9 @@ public class PaiLIst : MonoBehaviour {
 				p3.SetActive(false);
 				p4.SetActive(false);
 				p5.SetActive(false);
-				p6.SetActive(true);
 				p7.SetActive(false);
 				p8.SetActive(false);
+				p6.SetActive(true);
 				
 				PublicData.paiPrice=47;
 			
@@ -316,8 +316,8 @@ public class PaiLIst : MonoBehaviour {
 				p4.SetActive(false);
 				p5.SetActive(false);
 				p6.SetActive(false);
-				p7.SetActive(true);
 				p8.SetActive(false);
+				p7.SetActive(true);
 				
 				PublicData.paiPrice=50;
 			
@@ -340,7 +340,6 @@ public class PaiLIst : MonoBehaviour {
 			// Unknown types fall back to the first sprite with price 8, and the scene cost factor
 			// is left out of the label.
 			default:
-				p1.SetActive(true);
 				p2.SetActive(false);
 				p3.SetActive(false);
 				p4.SetActive(false);
@@ -348,6 +347,7 @@ public class PaiLIst : MonoBehaviour {
 				p6.SetActive(false);
 				p7.SetActive(false);
 				p8.SetActive(false);
+				p1.SetActive(true);
 				
 				PublicData.paiPrice=8;
 			

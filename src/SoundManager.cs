@@ -58,6 +58,7 @@ public class SoundManager : MonoBehaviour
         {
             MusicOn = false;
         }
+        PublicData.isMusicOn = MusicOn;
 
         if (DataBinding.GetInt("SoundOn") == 1)
         {
@@ -104,6 +105,7 @@ public class SoundManager : MonoBehaviour
         {
             MusicAS = GameObject.Find("BGM").GetComponent<AudioSource>();
         }
+        PublicData.isMusicOn = Active;
         if (Active)
         {
             DataBinding.SetInt("MusicOn", 1);

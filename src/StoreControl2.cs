@@ -330,6 +330,10 @@ public class StoreControl2 : MonoBehaviour {
 		}
 	}
 	
+	public void RefreshUi(){
+		RefreshJnL();
+	}
+
 	void RefreshJnL(){
 		int d1=DataBinding.GetInt("jn_slow");
 		int d2=DataBinding.GetInt("jn_morefish");

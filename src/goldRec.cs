@@ -44,7 +44,6 @@ public class goldRec : MonoBehaviour
             goldNum += ((int)g);
             DataBinding.SetInt("gold", goldNum);
             RefreshGold();
-            PublicData.goldCount += (int)g;
         }     
     }
    

@@ -163,6 +163,7 @@ public class GameTests
 		p.Wait(2.5f);
 		Assert.Null(Player.Find("gold(Clone)"));
 		Assert.Equal(gold + 100 + 20 + 4, Gold);
+		Assert.Equal(20, PublicData.goldCount);
 		Assert.Equal(Gold.ToString(), Text("GoldL"));
 		Assert.Empty(EngineHost.Exceptions);
 	}
@@ -236,6 +237,7 @@ public class GameTests
 		Assert.True(PublicData.isGameSus);
 		p.Do("press PaiBack");
 		Assert.Equal(1, PublicData.curPT);
+		Assert.Equal(0.125f, PublicData.Jin_AddGoldFactor);
 		Assert.Empty(EngineHost.Exceptions);
 	}
 

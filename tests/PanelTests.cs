@@ -303,9 +303,14 @@ public class PanelTests
 		p.Do("touch Pan_1/gou fish0/body");
 		Assert.Equal("10", Text("Pan_1/ScoreL"));
 		Assert.Null(Player.Find("fish0"));
+		AudioSource jinengs = GameObject.Find("jinengs").GetComponent<AudioSource>();
 		p.Do("touch Pan_1/gou fish5/body");
 		Assert.Equal(1.5f, Player.Find("Pan_1/gou").transform.localScale.x);
+		Assert.True(jinengs.isPlaying);
+		jinengs.Stop();
+		SoundManager.GetInstance().SetMusicOn(false);
 		p.Do("touch Pan_1/gou fish6/body");
+		Assert.False(jinengs.isPlaying);
 		p.Do("touch Pan_1/gou fish7/body");
 		p.Do("touch Pan_1/gou fish9(Clone)/body");
 		Assert.Equal("20", Text("Pan_1/ScoreL"));

@@ -127,6 +127,7 @@ public class StoreTests : IDisposable
 		Pay("009|1");
 		Assert.Equal(new[] { 6, 6, 6 }, new[] { "jn_slow", "jn_morefish", "jn_moregold" }.Select(DataBinding.GetInt));
 		Assert.Equal("获得：5*沙漏 5*金鱼像 5*祝福", Text("SuccessL"));
+		Assert.Equal("x6", Text("JnNum1"));
 		Assert.Null(p.Do("press SuccessOk"));
 
 		int gold = Gold;

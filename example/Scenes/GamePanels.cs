@@ -169,6 +169,7 @@ namespace Example
 				pan.upLimit = 160;
 				pan.isReady = true;
 				GameObject s = pan.gameObject;
+				Set(pan, "shoots", Sound("shoots", s));
 				GameObject hint = Obj("hintLabel", s);
 				Label("hintL_en", hint);
 				Label("hintL_cn", hint);
