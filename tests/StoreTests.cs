@@ -247,7 +247,8 @@ public class StoreTests : IDisposable
 		Assert.Null(p.Do("press QuitOfflineGold"));
 		Assert.Equal(gold + 100, Gold);
 		Assert.False(PublicData.isGameSus || Shown("FreeCoinsRoot"));
-		FreeCoins.Instance.ShowFreeCoinUi();
+		Assert.Null(p.Do("press FreeCoinsB"));
+		Assert.True(Shown("FreeCoinsRoot/NetGold") && !Shown("OfflineGold") && PublicData.isGameSus);
 		Assert.Null(p.Do("press QiutNetGold"));
 		Assert.Equal(gold + 300, Gold);
 		Assert.False(PublicData.isGameSus || Shown("FreeCoinsRoot"));
@@ -267,7 +268,7 @@ public class StoreTests : IDisposable
 		{
 			("NetGift", () => Assert.Null(p.Do("press PaiForward"))),
 			("NetToolsGift", () => Assert.Null(p.Do("press JN_Slow"))),
-			("GoldGift", () => GoldGitf.Instance.ShowGoldGiftUi()),
+			("GoldGift", () => Assert.Null(p.Do("press GoldGiftB"))),
 		};
 		foreach (var (name, open) in panels)
 		{

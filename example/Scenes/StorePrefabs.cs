@@ -129,7 +129,8 @@ namespace Example
 			Button("SuccessOk", root, h.gameObject, "HideSelf");
 		}
 
-		/// <summary>LoadScene's GoldRewardObj: FreeCoins with OfflineReward, the net-gold and offline-gold nodes.</summary>
+		/// <summary>LoadScene's GoldRewardObj: FreeCoins with OfflineReward, the net-gold and offline-gold nodes and the
+		/// button "FreeCoinsB" that opens the net-gold half.</summary>
 		static GameObject FreeCoinsPrefab()
 		{
 			return EngineHost.Prefab(() =>
@@ -143,16 +144,18 @@ namespace Example
 				Button("QiutNetGold", f.NetGold.gameObject, f.gameObject, "QiutNetGold");
 				f.OfflineGold = Obj("OfflineGold", root).transform;
 				Button("QuitOfflineGold", f.OfflineGold.gameObject, f.gameObject, "QuitOfflineGold");
+				Button("FreeCoinsB", f.gameObject, f.gameObject, "ShowFreeCoinUi");
 				return f.gameObject;
 			});
 		}
 
 		static GameObject NetGiftPrefab() { return GiftPrefab<NetGiftMgr>("NetGift"); }
 		static GameObject NetToolsGiftPrefab() { return GiftPrefab<NetToolsMgr>("NetToolsGift"); }
-		static GameObject GoldGiftPrefab() { return GiftPrefab<GoldGitf>("GoldGift"); }
+		static GameObject GoldGiftPrefab() { return GiftPrefab<GoldGitf>("GoldGift", "ShowGoldGiftUi"); }
 
-		/// <summary>A gift panel (NetGiftMgr, NetToolsMgr, GoldGitf): its root, tween and quit button "NameQuit" (Qiut).</summary>
-		static GameObject GiftPrefab<T>(string name) where T : MonoBehaviour, new()
+		/// <summary>A gift panel (NetGiftMgr, NetToolsMgr, GoldGitf): its root, tween, quit button "NameQuit" (Qiut) and,
+		/// where the UI opens it, the button "NameB" sending open.</summary>
+		static GameObject GiftPrefab<T>(string name, string open = null) where T : MonoBehaviour, new()
 		{
 			return EngineHost.Prefab(() =>
 			{
@@ -161,6 +164,7 @@ namespace Example
 				Set(mgr, "mRoot", root.transform);
 				Set(mgr, "Tws", Tween<TweenScale>(root));
 				Set(mgr, "QuitTs", Off(Button(name + "Quit", root, mgr.gameObject, "Qiut")).transform);
+				if (open != null) Button(name + "B", mgr.gameObject, mgr.gameObject, open);
 				return mgr.gameObject;
 			});
 		}
