@@ -44,7 +44,7 @@ public class Pan : MonoBehaviour {
 	/// Hook reach in local units, scaled by aspect ratio against 4:3; on a 4:3 screen it is exactly
 	/// 2000.
 	/// </summary>
-	private float gouRange=2000*Screen.width*3/(Screen.height*4);
+	private float gouRange;
 	private Camera _GameCamera;
 	
 	private bool isShoot;
@@ -123,6 +123,7 @@ public class Pan : MonoBehaviour {
 
 	void Awake()
 	{
+		gouRange=2000*Screen.width*3/(Screen.height*4);
 		// Every child looked up here must exist under this object by these exact names, or the
 		// lookup throws at load.
 		hintLabel=transform.FindChild("hintLabel").gameObject;
@@ -185,8 +186,8 @@ public class Pan : MonoBehaviour {
 				}
 			}
 			
-			// Setting the local flag and the PublicData flag together matters, because AddScore
-			// and the reel speed read the PublicData flags.
+			// Each station reads its own flags in AddScore, Bomb and the reel speed; the PublicData
+			// flags are set and cleared alongside them.
 			if(isDouble)
 			{
 				doubleTime-=Time.deltaTime;
@@ -256,14 +257,14 @@ public class Pan : MonoBehaviour {
 			// doubles either rate.
 			if(isFished)
 			{
-				if(PublicData.isSpeed)
+				if(isSpeed)
 				gou.transform.Translate(-1*speedScale*gouSpeed2*Time.deltaTime,0,0);
 				else
 				gou.transform.Translate(-1*speedScale*gouSpeed*Time.deltaTime,0,0);
 			}
 			else
 			{
-				if(PublicData.isSpeed)
+				if(isSpeed)
 				gou.transform.Translate(-1.5f*speedScale*gouSpeed2*Time.deltaTime,0,0);
 				else
 				gou.transform.Translate(-1.5f*speedScale*gouSpeed*Time.deltaTime,0,0);
@@ -562,11 +563,10 @@ public class Pan : MonoBehaviour {
 			shoots.Play();
 
 		// Angle of the touch from the launcher in degrees, folded into 0..360 so it can be
-		// compared with upLimit and downLimit. 3.14 is used in place of pi, so results are about
-		// 0.05% large.
+		// compared with upLimit and downLimit.
 		float n=Mathf.Atan2(t.y,t.x);
 
-		n=n*180/3.14f;
+		n=n*180/Mathf.PI;
 		
 		if(n<0)n=360+n;
 		
@@ -621,7 +621,7 @@ public class Pan : MonoBehaviour {
 	void AddScore(float s)
 	{
 		// The double buff is applied here, before the cast to int truncates the fraction.
-		if(PublicData.isDouble)s=2*s;
+		if(isDouble)s=2*s;
 		score+=(int)s;
 		scoreL.GetComponent<UILabel>().text=score.ToString();
 	}
@@ -668,7 +668,7 @@ public class Pan : MonoBehaviour {
 	void Bomb()
 	{
 		// The shield turns a bomb into a 10-point gain, or 20 with the double buff.
-		if(PublicData.isDun)
+		if(isDun)
 		{
 			AddScore(10);
 		}

@@ -47,8 +47,9 @@ public class Pan2 : MonoBehaviour {
 		if(isBack)
 		{
 			gou.transform.Translate(-1*speedScale*gouSpeed*Time.deltaTime,0,0);
-			// The hook returns to the origin here and stops within 2 units of it.
-			if(Vector3.Distance(gou.transform.localPosition,new Vector3(0,0,0))<2)
+			// The hook returns to the origin here and stops within 200 units of it, more than one
+			// frame's step, as Pan does.
+			if(Vector3.Distance(gou.transform.localPosition,new Vector3(0,0,0))<200)
 			{
 				Stop();
 			}
@@ -83,7 +84,7 @@ public class Pan2 : MonoBehaviour {
 			// The angle comes from the latest drag delta only, not from the summed movement.
 			float n=Mathf.Atan2(delta.y,delta.x);
 			
-			n=n*180/3.14f;
+			n=n*180/Mathf.PI;
 			
 			if(n<0)n=360+n;
 			

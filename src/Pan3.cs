@@ -9,10 +9,10 @@ public class Pan3 : MonoBehaviour {
 	private float gouSpeed = 2400;
 	private float speedScale = 1f/1024;
 	/// <summary>
-	/// Hook reach in local units, scaled by screen aspect; evaluated once when the component is
-	/// created, so a later resolution change leaves it unchanged.
+	/// Hook reach in local units, scaled by screen aspect; evaluated once in Awake, so a later
+	/// resolution change leaves it unchanged.
 	/// </summary>
-	private float gouRange = 2000*Screen.width*3/(Screen.height*4);
+	private float gouRange;
 	private bool isDraged = false;
 	public float upLimit;
 	public float downLimit;
@@ -41,6 +41,7 @@ public class Pan3 : MonoBehaviour {
 
 	}
 	void Awake(){
+		gouRange = 2000*Screen.width*3/(Screen.height*4);
 		gou = transform.FindChild("gou").gameObject;
 		scoreL = transform.FindChild("ScoreL").gameObject; 
 		waipan = transform.FindChild("waipan").gameObject;
@@ -160,7 +161,7 @@ public class Pan3 : MonoBehaviour {
 			float temp = Mathf.Atan2(t.y,t.x);
 			// Converts radians to degrees in the range 0 to 360; for example atan2 of -1 and 0
 			// gives -90, which becomes 270.
-			temp = temp * 180 / 3.14f;
+			temp = temp * 180 / Mathf.PI;
 			if(temp < 0){
 				temp = 360 + temp;
 			}

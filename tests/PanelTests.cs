@@ -288,6 +288,7 @@ public class PanelTests
 		Assert.True(Gou("Pan_1").magnitude < 500);
 
 		Object.Instantiate(Player.Find("fish9"));
+		Object.Instantiate(Player.Find("fish9"));
 		p.Do("touch Pan_2/gou fish9/body");
 		Assert.NotNull(Player.Find("Pan_2/bomb"));
 		rest = Gou("Pan_2");
@@ -319,10 +320,17 @@ public class PanelTests
 		Assert.Equal(new[] { 1f, 1, 1, 1 }, new[] { "double", "dun", "enhance", "speed" }.Select(b => Alpha("Pan_1/buffs/buff_" + b)));
 		p.Do("touch Pan_1/gou fish1/body");
 		Assert.Equal("60", Text("Pan_1/ScoreL"));
+		p.Do("touch Pan_2/gou fish2/body");
+		p.Do("touch Pan_2/gou fish9(Clone)/body");
+		Assert.Equal("30", Text("Pan_2/ScoreL"));
+		p.Wait(1.3f);
+		Assert.True(Gou("Pan_2").magnitude > 500);
 
 		p.Do("drag Pan2_1 0 -100");
 		p.Wait(0.5f);
 		Assert.True(Gou("Pan2_1").magnitude > 500);
+		EngineHost.Run(3, 1 / 50f); // at 50 frames a second the reeling steps pass the start point without landing on it
+		Assert.True(Gou("Pan2_1").magnitude < 500);
 		PublicData.isStart = false;
 		p.Do("press Pan3_1");
 		Assert.True(Player.Find("Pan3_1/sButton").GetComponent<TweenRotation>().enabled);
