@@ -133,7 +133,7 @@ public class Achv : MonoBehaviour {
 					awardNum+=PublicData.GetAchvReward(achvTyp,curSNum-i);
 				}
 				awardL.text=awardNum.ToString();
-				if(Coln==1&&isIni){
+				if(isIni){
 					AchvM.SendMessage("AddMess");
 				}
 			}
@@ -193,7 +193,7 @@ public class Achv : MonoBehaviour {
 	void LinJinbi3(){
 		GameObject stam;			
 		stam =(GameObject)Instantiate(Resources.Load("gold"),getButton.transform.position, Quaternion.identity);
-		stam.SendMessage("SetGold",linNum);
+		stam.SendMessage("SetGold",(float)linNum);
 	}
 	
 }

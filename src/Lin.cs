@@ -93,7 +93,7 @@ public class Lin : MonoBehaviour {
 	void LinJinbi3(){
 		GameObject goldObj = (GameObject)Instantiate (Resources.Load("gold"),transform.position,Quaternion.identity);
 		// The payout is ten per bar, e.g. 7 bars give 70.
-		goldObj.SendMessage ("SetGold", linNum * 10);
+		goldObj.SendMessage ("SetGold", (float)(linNum * 10));
 	}
 
 

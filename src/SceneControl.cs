@@ -1527,7 +1527,7 @@ public class SceneControl : MonoBehaviour {
     void Jinbi3()
     {
         GameObject gold = (GameObject)Instantiate(Resources.Load("gold"), transform.position, Quaternion.identity);
-        gold.SendMessage("SetGold",300);
+        gold.SendMessage("SetGold",300f);
     }
     /// <summary>
     /// Quits only when no round has started and no ad is showing.

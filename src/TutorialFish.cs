@@ -51,6 +51,7 @@ public class TutorialFish : MonoBehaviour {
     {
           gold = 10;
          fishExp = 10;
+        netC = GameObject.Find("wang");
     }
 
     void Awake()
@@ -116,7 +117,7 @@ public class TutorialFish : MonoBehaviour {
 			{
 				// Normal mode: with multiplier 1 and bonuses at 0, 10 gold. superGoldCount grows
 				// by the base gold and triggers SuperNet at 1000, then is capped there.
-				gold = (int)(this.gold *(PublicData.multiplier + PublicData.additionalRate + PublicData.Jin_AddGoldFactor + PublicData.Jin_AddGoldFactor+PublicData.Scene_GoldAddtive));
+				gold = (int)(this.gold *(PublicData.multiplier + PublicData.additionalRate + PublicData.Jin_AddGoldFactor+PublicData.Scene_GoldAddtive));
 				PublicData.superGoldCount += (int)this.gold;
 				if (PublicData.superGoldCount>=1000)
 				{
@@ -133,7 +134,7 @@ public class TutorialFish : MonoBehaviour {
 				gold+=PublicData.comboCount;
 			}
 			GameObject goldObj=(GameObject)Instantiate(Resources.Load("gold"),transform.position,Quaternion.identity);
-			goldObj.SendMessage("SetGold",gold);
+			goldObj.SendMessage("SetGold",(float)gold);
 			PublicData.AddFishCount(fishTyp, gold);
 		}
 

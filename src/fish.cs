@@ -449,7 +449,7 @@ public class fish : MonoBehaviour
             }
             else
             {
-                returnGold = (int)(gold * (PublicData.multiplier + PublicData.additionalRate + PublicData.Jin_AddGoldFactor + PublicData.Jin_AddGoldFactor + PublicData.Scene_GoldAddtive));
+                returnGold = (int)(gold * (PublicData.multiplier + PublicData.additionalRate + PublicData.Jin_AddGoldFactor + PublicData.Scene_GoldAddtive));
                 PublicData.superGoldCount += (int)gold;
                 if (PublicData.superGoldCount >= 1000)
                 {
@@ -463,7 +463,7 @@ public class fish : MonoBehaviour
                 returnGold += PublicData.comboCount;
             }
             GameObject g = (GameObject)Instantiate(Resources.Load("gold"), transform.position, Quaternion.identity);
-            g.SendMessage("SetGold", returnGold);
+            g.SendMessage("SetGold", (float)returnGold);
             PublicData.AddFishCount(fishTyp, returnGold);
 
         }

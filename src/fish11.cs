@@ -111,7 +111,7 @@ public class fish11 : MonoBehaviour {
 				realGold=(int) (gold*(2+PublicData.additionalRate+PublicData.Jin_AddGoldFactor+PublicData.Scene_GoldAddtive)); 
 			}
 			else{ 				
-				realGold=(int) (gold*(PublicData.multiplier+PublicData.additionalRate+PublicData.Jin_AddGoldFactor+PublicData.Jin_AddGoldFactor+PublicData.Scene_GoldAddtive)); 
+				realGold=(int) (gold*(PublicData.multiplier+PublicData.additionalRate+PublicData.Jin_AddGoldFactor+PublicData.Scene_GoldAddtive)); 
 				PublicData.superGoldCount+=(int)gold;              			
 				// The meter is capped at 1000 once it fills, and SuperNet is sent on every later
 				// catch while it stays at the cap.
@@ -128,7 +128,7 @@ public class fish11 : MonoBehaviour {
 			}
 			
 			GameObject goldObj=(GameObject)Instantiate(Resources.Load("gold"),transform.position,Quaternion.identity);
-			goldObj.SendMessage("SetGold",realGold);		
+			goldObj.SendMessage("SetGold",(float)realGold);		
 			
 			PublicData.AddFishCount(fishTyp,realGold);
 		}

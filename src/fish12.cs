@@ -185,7 +185,7 @@ public class fish12 : MonoBehaviour {
 				realGold=(int) (gold*(2+PublicData.additionalRate+PublicData.Jin_AddGoldFactor+PublicData.Scene_GoldAddtive)); 
 			}
 			else{ 				
-				realGold=(int) (gold*(PublicData.multiplier+PublicData.additionalRate+PublicData.Jin_AddGoldFactor+PublicData.Jin_AddGoldFactor+PublicData.Scene_GoldAddtive)); 
+				realGold=(int) (gold*(PublicData.multiplier+PublicData.additionalRate+PublicData.Jin_AddGoldFactor+PublicData.Scene_GoldAddtive)); 
 				// The super meter grows by base gold, not by the multiplied payout, and does not
 				// grow while super is active.
 				PublicData.superGoldCount+=(int)gold;              
@@ -200,7 +200,7 @@ public class fish12 : MonoBehaviour {
 			}
 			
 			GameObject goldObj=(GameObject)Instantiate(Resources.Load("gold"),transform.position,Quaternion.identity);
-			goldObj.SendMessage("SetGold",realGold);						
+			goldObj.SendMessage("SetGold",(float)realGold);						
 			
 			PublicData.AddFishCount(fishTyp,realGold);
 		}

@@ -104,7 +104,7 @@ public class fish14 : MonoBehaviour {
 				realGold=(int) (gold*(2+PublicData.additionalRate+PublicData.Jin_AddGoldFactor+PublicData.Scene_GoldAddtive)); 
 			}
 			else{				
-				realGold=(int) (gold*(PublicData.multiplier+PublicData.additionalRate+PublicData.Jin_AddGoldFactor+PublicData.Jin_AddGoldFactor+PublicData.Scene_GoldAddtive)); 
+				realGold=(int) (gold*(PublicData.multiplier+PublicData.additionalRate+PublicData.Jin_AddGoldFactor+PublicData.Scene_GoldAddtive)); 
 				PublicData.superGoldCount+=(int)gold;              
 				if(PublicData.superGoldCount>=1000){
 					netC.SendMessage("SuperNet");
@@ -117,7 +117,7 @@ public class fish14 : MonoBehaviour {
 			}
 			
 			GameObject goldObj=(GameObject)Instantiate(Resources.Load("gold"),transform.position,Quaternion.identity);
-			goldObj.SendMessage("SetGold",realGold);								
+			goldObj.SendMessage("SetGold",(float)realGold);								
 			
 			PublicData.AddFishCount(fishTyp,realGold);
 		}

@@ -122,7 +122,7 @@ public class fish15 : MonoBehaviour {
 			expBar.SendMessage("AddExp",fishExp);
 			// No combo, super meter or super-state multiplier here; the payout is only counted,
 			// and StartAward handles the reward.
-			int realGold=(int) (gold*(PublicData.multiplier+PublicData.additionalRate+PublicData.Jin_AddGoldFactor+PublicData.Jin_AddGoldFactor+PublicData.Scene_GoldAddtive)); 
+			int realGold=(int) (gold*(PublicData.multiplier+PublicData.additionalRate+PublicData.Jin_AddGoldFactor+PublicData.Scene_GoldAddtive)); 
 			PublicData.AddFishCount(fishTyp,realGold);
 			netC.SendMessage("StartAward");
 		}

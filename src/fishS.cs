@@ -221,9 +221,9 @@ public class fishS : MonoBehaviour {
 			expBar.SendMessage("AddExp",fishExp);
 			if (PublicData.isSuper)
 			{
-				// Jin_AddGoldFactor is added twice in both formulas. Example outside super mode:
-				// gold 10, multiplier 1, other terms 0, factor 0.2 gives (int)(10 * 1.4) = 14.
-				gold1 = (int)(gold * (2 + PublicData.additionalRate + PublicData.Jin_AddGoldFactor + PublicData.Jin_AddGoldFactor + PublicData.Scene_GoldAddtive));
+				// Jin_AddGoldFactor is added once in both formulas. Example outside super mode:
+				// gold 10, multiplier 1, other terms 0, factor 0.2 gives (int)(10 * 1.2) = 12.
+				gold1 = (int)(gold * (2 + PublicData.additionalRate + PublicData.Jin_AddGoldFactor + PublicData.Scene_GoldAddtive));
 			}
 			else
 			{
@@ -235,7 +235,7 @@ public class fishS : MonoBehaviour {
 					netC.SendMessage("SuperNet");
 					PublicData.superGoldCount = 1000;
 				}
-				gold1 = (int)(gold * (PublicData.multiplier + PublicData.additionalRate + PublicData.Jin_AddGoldFactor + PublicData.Jin_AddGoldFactor + PublicData.Scene_GoldAddtive));
+				gold1 = (int)(gold * (PublicData.multiplier + PublicData.additionalRate + PublicData.Jin_AddGoldFactor + PublicData.Scene_GoldAddtive));
 			}
 			if (PublicData.comboCount > 1)
 			{
@@ -245,7 +245,7 @@ public class fishS : MonoBehaviour {
 			}
 			GameObject go = (GameObject)Instantiate(Resources.Load("gold"),transform.position,Quaternion.identity);
 			
-			go.SendMessage("SetGold",gold1);
+			go.SendMessage("SetGold",(float)gold1);
 			
 			PublicData.AddFishCount(fishTyp,gold1);
 		}

@@ -224,7 +224,7 @@ public class GameTests
 		Assert.Equal(0.125f, PublicData.Jin_AddGoldFactor);
 		Lift(p, "jinyu(Clone)");
 		p.Wait(0.45f);
-		Assert.Equal("+22", Paid);
+		Assert.Equal("+21", Paid);
 		p.Wait(1);
 		p.Do("press PaiForward");
 		Assert.Equal(38, PublicData.paiPrice);
