@@ -197,9 +197,9 @@ public class AchvManager : MonoBehaviour
 		
 		AddMess();
 		
-		// Only the first item added to an empty queue starts playback; later items are picked up
-		// by the repeating ShowNewAchv.
-		if(messTypList.size == 1)
+		// Only the first item added to an empty queue starts playback, unless a notice is still
+		// showing; later items are picked up by the repeating ShowNewAchv.
+		if(messTypList.size == 1 && !IsInvoking("ShowNewAchv"))
 		{
 			ShowNewAchv();
 		}

@@ -157,7 +157,7 @@ public class DailyReward : MonoBehaviour
 
     int ReadJsonFromDailyLoginData(string Info) { 
         Dictionary<string,object> rootJson = Json.Deserialize(Info) as Dictionary<string,object>;
-        if (rootJson["status"].ToString() == "suc")
+        if (rootJson != null && rootJson["status"].ToString() == "suc")
         {
             Dictionary<string, object> infoJson = rootJson["info"] as Dictionary<string, object>;
             int num = int.Parse(infoJson["num"].ToString());

@@ -21,8 +21,8 @@ public class PublicData
 	
 		public static float upLimit=Screen.height/2;
 		public static float downLimit=-Screen.height/2;
-		public static float leftLimit=-400*(Screen.height/1536)/4;
-		public static float rightLimit=600*(Screen.height/1536)*7/4;
+		public static float leftLimit=-400*(Screen.height/1536f)/4;
+		public static float rightLimit=600*(Screen.height/1536f)*7/4;
 	
 		public static float fupLimit=0.91F;
 		public static float fdownLimit=-0.91F;

@@ -173,6 +173,7 @@ public class StoreControl : MonoBehaviour {
 	private bool isClosed=true;
 	private void OpenStore()
 	{
+		CancelInvoke("CloseStore2");
 		NGUITools.SetActive(storeM,true);
 		isOpenStore=true;//default CATO1; 
 

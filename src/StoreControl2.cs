@@ -172,6 +172,7 @@ public class StoreControl2 : MonoBehaviour {
 	/// lets the scale-in tween finish before closing is allowed.
 	/// </summary>
 	void OpenStore(){
+		CancelInvoke("CloseStore2");
 		grayBack.SetActive(true);
 		NGUITools.SetActive(storeM,true);	
 		isOpenStore=true;

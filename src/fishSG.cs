@@ -33,6 +33,6 @@ public class fishSG : MonoBehaviour {
 	
 	void SetPathTyp(int t)
 	{
-		gameObject.BroadcastMessage("SetPathTyp",t);
+		foreach(Transform c in transform) c.BroadcastMessage("SetPathTyp",t);
 	}
 }

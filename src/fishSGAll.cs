@@ -11,7 +11,7 @@ public class fishSGAll : MonoBehaviour {
 	private float totalDis = 0f;
 	void SetPathTyp(int t)
 	{
-		gameObject.BroadcastMessage("SetPathTyp",t);
+		foreach(Transform c in transform) c.BroadcastMessage("SetPathTyp",t);
 	}
 	
 	void Update () 
