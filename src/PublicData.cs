@@ -137,8 +137,7 @@ public class PublicData
 		
 		public static int GetLv(int ex)
 		{
-			int l= BuildCfg.FindLeve( ex);
-			return l;
+			return BuildCfg.FindLeve( ex);
 		}
 	
 		/// <summary>
@@ -371,177 +370,177 @@ public class PublicData
 	    /// </summary>
 	    public static int GetAchvReward(int fishTyp,int achvLevel)
 		{
-		  int achvCount=0;
+		  int achvReward=0;
 		  switch(fishTyp)
 		  {
 			case 0:
 			  switch(achvLevel)
 			  {
-					case 1:achvCount=500;
+					case 1:achvReward=500;
 						break;
-					case 2:achvCount=5000;
+					case 2:achvReward=5000;
 						break;
-					case 3:achvCount=20000;
+					case 3:achvReward=20000;
 						break;
 			  }
 			  break;
 			case 1:
 			  switch(achvLevel)
 			  {
-					case 1:achvCount=300;
+					case 1:achvReward=300;
 						break;
-					case 2:achvCount=2000;
+					case 2:achvReward=2000;
 						break;
-					case 3:achvCount=10000;
+					case 3:achvReward=10000;
 						break;
 			  }	
 				break;
 			case 2:
 			  switch(achvLevel)
 			  {
-					case 1:achvCount=400;
+					case 1:achvReward=400;
 						break;
-					case 2:achvCount=2500;
+					case 2:achvReward=2500;
 						break;
-					case 3:achvCount=12000;
+					case 3:achvReward=12000;
 						break;
 			  }
 				break;
 			case 3:
 			  switch(achvLevel)
 			  {
-					case 1:achvCount=500;
+					case 1:achvReward=500;
 						break;
-					case 2:achvCount=2800;
+					case 2:achvReward=2800;
 						break;
-					case 3:achvCount=14000;
+					case 3:achvReward=14000;
 						break;
 			  }		
 				break;
 			case 4:
 			  switch(achvLevel)
 			  {
-					case 1:achvCount=500;
+					case 1:achvReward=500;
 						break;
-					case 2:achvCount=3000;
+					case 2:achvReward=3000;
 						break;
-					case 3:achvCount=15000;
+					case 3:achvReward=15000;
 						break;
 			  }
 				break;
 			case 5:
 			  switch(achvLevel)
 			  {
-					case 1:achvCount=600;
+					case 1:achvReward=600;
 						break;
-					case 2:achvCount=4000;
+					case 2:achvReward=4000;
 						break;
-					case 3:achvCount=16000;
+					case 3:achvReward=16000;
 						break;
 			  }
 				break;
 			case 6:
 			  switch(achvLevel)
 			  {
-					case 1:achvCount= 1000;
+					case 1:achvReward= 1000;
 						break;
-					case 2:achvCount= 10000;
+					case 2:achvReward= 10000;
 						break;
-					case 3:achvCount= 60000;
+					case 3:achvReward= 60000;
 						break;
 			  }
 				break;
 			case 7:
 			  switch(achvLevel)
 			  {
-					case 1:achvCount=300;
+					case 1:achvReward=300;
 						break;
-					case 2:achvCount=2500;
+					case 2:achvReward=2500;
 						break;
-					case 3:achvCount=8000;
+					case 3:achvReward=8000;
 						break;
 			  }
 				break;
 			case 8:
 			  switch(achvLevel)
 			  {
-					case 1:achvCount=800;
+					case 1:achvReward=800;
 						break;
-					case 2:achvCount=5000;
+					case 2:achvReward=5000;
 						break;
-					case 3:achvCount=18000;
+					case 3:achvReward=18000;
 						break;
 			  }
 				break;
 			case 10:
 			  switch(achvLevel)
 			  {
-					case 1:achvCount= 400;
+					case 1:achvReward= 400;
 						break;
-					case 2:achvCount= 2000;
+					case 2:achvReward= 2000;
 						break;
-					case 3:achvCount= 8000;
+					case 3:achvReward= 8000;
 						break;
 			  }
 				break;
 			case 11:
 			  switch(achvLevel)
 			  {
-					case 1:achvCount= 300;
+					case 1:achvReward= 300;
 						break;
-					case 2:achvCount=2500;
+					case 2:achvReward=2500;
 						break;
-					case 3:achvCount=10000;
+					case 3:achvReward=10000;
 						break;
 			  }
 				break;
 			case 12:
 			  switch(achvLevel)
 			  {
-					case 1:achvCount=500;
+					case 1:achvReward=500;
 						break;
-					case 2:achvCount=3000;
+					case 2:achvReward=3000;
 						break;
-					case 3:achvCount=12000;
+					case 3:achvReward=12000;
 						break;
 			  }
 				break;
 			case 13:
 			  switch(achvLevel)
 			  {
-					case 1:achvCount=600;
+					case 1:achvReward=600;
 						break;
-					case 2:achvCount=2500;
+					case 2:achvReward=2500;
 						break;
-					case 3:achvCount=12000;
+					case 3:achvReward=12000;
 						break;
 			  }
 				break;
 			case 14:
 			  switch(achvLevel)
 			  {
-					case 1:achvCount=800;
+					case 1:achvReward=800;
 						break;
-					case 2:achvCount=5000;
+					case 2:achvReward=5000;
 						break;
-					case 3:achvCount=20000;
+					case 3:achvReward=20000;
 						break;
 			  }
 				break;
 			case 15:
 			  switch(achvLevel)
 			  {
-					case 1:achvCount=500;
+					case 1:achvReward=500;
 						break;
-					case 2:achvCount= 3000;
+					case 2:achvReward= 3000;
 						break;
-					case 3:achvCount=50000;
+					case 3:achvReward=50000;
 						break;
 			  }
 				break;
 			}
 			
-		   return achvCount;
+		   return achvReward;
 		}
 
 		/// <summary>

@@ -556,24 +556,24 @@ public class SceneControl : MonoBehaviour {
     void Localize()
     {
         // Objects tagged "en" and "jp" are destroyed so only the remaining language's UI stays.
-        GameObject[] GOList1 = GameObject.FindGameObjectsWithTag("en");
-        foreach (GameObject g1 in GOList1)
+        GameObject[] enObjects = GameObject.FindGameObjectsWithTag("en");
+        foreach (GameObject enObject in enObjects)
         {
-            Destroy(g1);
+            Destroy(enObject);
         }
-        GameObject[] GOList2 = GameObject.FindGameObjectsWithTag("jp");
-        foreach (GameObject g2 in GOList2)
+        GameObject[] jpObjects = GameObject.FindGameObjectsWithTag("jp");
+        foreach (GameObject jpObject in jpObjects)
         {
-            Destroy(g2);
+            Destroy(jpObject);
         }
 
         
-        GameObject[] tmpL = GameObject.FindGameObjectsWithTag("scale");
-        foreach (GameObject tmp in tmpL)
+        GameObject[] scaleObjects = GameObject.FindGameObjectsWithTag("scale");
+        foreach (GameObject scaleObject in scaleObjects)
         {
             // Scales UI tagged "scale" by screen aspect. On 1920x1080, 2300*1920/(1536*1080) is
             // about 2.66.
-            tmp.transform.localScale = new Vector3(2300f*Screen.width/(1536f*Screen.height),2300f*Screen.width/(1536f*Screen.height),1f);
+            scaleObject.transform.localScale = new Vector3(2300f*Screen.width/(1536f*Screen.height),2300f*Screen.width/(1536f*Screen.height),1f);
         }
 
         // The factor is (2048*W)/(1536*H). On 1920x1080 it is 3932160/1658880, about 2.37. The
@@ -877,33 +877,33 @@ public class SceneControl : MonoBehaviour {
         NGUITools.SetActive(yuChaoL, false);
     }
     
-    void AddSG(int d)
+    void AddSG(int corner)
     {
-        int t = 0;
-        // The t range must match what LoadFish loaded for the scene. Scene 1 stops at 6 because
-        // f11SG1 and f12SG1 are not loaded there, and scene 2 stops at 7 because f12SG1 is not
-        // loaded. Any other sceneTyp leaves t at 0.
+        int groupTyp = 0;
+        // The groupTyp range must match what LoadFish loaded for the scene. Scene 1 stops at 6
+        // because f11SG1 and f12SG1 are not loaded there, and scene 2 stops at 7 because f12SG1 is
+        // not loaded. Any other sceneTyp leaves groupTyp at 0.
         switch(sceneTyp)
         {
             case 1:
-                t = UnityEngine.Random.Range(0, 7);
+                groupTyp = UnityEngine.Random.Range(0, 7);
                 break;
             case 2:
-                t = UnityEngine.Random.Range(0, 8);
+                groupTyp = UnityEngine.Random.Range(0, 8);
                 break;
             case 3:
-                t = UnityEngine.Random.Range(0, 9);
+                groupTyp = UnityEngine.Random.Range(0, 9);
                 break;
             case 4:
-                t = UnityEngine.Random.Range(0, 9);
+                groupTyp = UnityEngine.Random.Range(0, 9);
                 break;
         }
 
-        // d picks the corner: 0 TL, 1 TR, 2 BR, 3 BL. The tide only passes 0 to 3.
-        switch(d)
+        // corner: 0 TL, 1 TR, 2 BR, 3 BL. The tide only passes 0 to 3.
+        switch(corner)
         {
             case 0:
-                switch(t)
+                switch(groupTyp)
                 {
                     case 0:
                         Instantiate(f0SG1, startPoint_TL.position, startPoint_TL.rotation);
@@ -935,7 +935,7 @@ public class SceneControl : MonoBehaviour {
                 }
                 break;
             case 1:
-                switch(t)
+                switch(groupTyp)
                 {
                     case 0:
                         Instantiate(f0SG1, startPoint_TR.position, startPoint_TR.rotation);
@@ -967,7 +967,7 @@ public class SceneControl : MonoBehaviour {
                 }
                 break;
             case 2:
-                switch (t)
+                switch (groupTyp)
                 {
                     case 0:
                         Instantiate(f0SG1, startPoint_BR.position, startPoint_BR.rotation);
@@ -999,7 +999,7 @@ public class SceneControl : MonoBehaviour {
                 }
                 break;
             case 3:
-                switch (t)
+                switch (groupTyp)
                 {
                     case 0:
                         Instantiate(f0SG1, startPoint_BL.position, startPoint_BL.rotation);
@@ -1034,15 +1034,15 @@ public class SceneControl : MonoBehaviour {
     }
     void AddFish1()
     {
-        int b = 7;
+        int typeCount = 7;
         if(sceneTyp>1)
         {
-            b = 8;
+            typeCount = 8;
         }
-        // Adding a step of 1 to b-1 and wrapping modulo b always picks a type different from the
-        // previous one. With b 7 and previous type 6, step 3 gives 9 % 7 = 2.
-        addfish1Typ = addfish1Typ + UnityEngine.Random.Range(1, b);
-        addfish1Typ = addfish1Typ % b;
+        // Adding a step of 1 to typeCount-1 and wrapping modulo typeCount always picks a type
+        // different from the previous one. With typeCount 7 and previous type 6, step 3 gives 9 % 7 = 2.
+        addfish1Typ = addfish1Typ + UnityEngine.Random.Range(1, typeCount);
+        addfish1Typ = addfish1Typ % typeCount;
         // Types 0 and 4 share one group pool, and 1, 5 and 6 share another. This weights the
         // choice toward those pools. The first draw is 1 to 6 types ahead, so two draws from the
         // same pool can still follow each other.
@@ -1166,7 +1166,7 @@ public class SceneControl : MonoBehaviour {
                         break;
                 }
                 break;
-            // Type 7 exists only when b is 8, that is from scene 2 on. f11G1 to f11G3 are
+            // Type 7 exists only when typeCount is 8, that is from scene 2 on. f11G1 to f11G3 are
             // therefore unused in scene 1.
             case 7:
                 switch(UnityEngine.Random.Range(0,3))
@@ -1188,14 +1188,14 @@ public class SceneControl : MonoBehaviour {
 
     void AddFish2()
     {
-        int b = 3;
+        int typeCount = 3;
         if(sceneTyp>1)
         {
-            b = 4;
+            typeCount = 4;
         }
         // Same rule as AddFish1: the next group type always differs from the previous one.
-        addfish2Typ = addfish2Typ + UnityEngine.Random.Range(1, b);
-        addfish2Typ = addfish2Typ % b;
+        addfish2Typ = addfish2Typ + UnityEngine.Random.Range(1, typeCount);
+        addfish2Typ = addfish2Typ % typeCount;
         switch (addfish2Typ)
         {
             case 0:
@@ -1231,7 +1231,7 @@ public class SceneControl : MonoBehaviour {
                         break;
                 }
                 break;
-            // Only reachable when b is 4 (scene 2 and up), so f10 never spawns in scene 1.
+            // Only reachable when typeCount is 4 (scene 2 and up), so f10 never spawns in scene 1.
             case 3:
                 Instantiate(f10, new Vector3(0f, 0f, 0f), Quaternion.identity);
                 break;
@@ -1242,15 +1242,16 @@ public class SceneControl : MonoBehaviour {
 
     void AddBigfish()
     {
-        // With b 2, Range(1,2) is always 1, so scenes 1 to 3 strictly alternate f8G10 and f8G11.
+        // With typeCount 2, Range(1,2) is always 1, so scenes 1 to 3 strictly alternate f8G10 and
+        // f8G11.
         // Only scene 4 adds the three f14 groups and picks among five.
-        int b = 2;
+        int typeCount = 2;
         if(sceneTyp>3)
         {
-            b = 5;
+            typeCount = 5;
         }
-        bigfishTyp = bigfishTyp + UnityEngine.Random.Range(1, b);
-        bigfishTyp = bigfishTyp % b;
+        bigfishTyp = bigfishTyp + UnityEngine.Random.Range(1, typeCount);
+        bigfishTyp = bigfishTyp % typeCount;
         switch (bigfishTyp)
         {
             case 0:
@@ -1294,24 +1295,24 @@ public class SceneControl : MonoBehaviour {
         jinyuTyp = jinyuTyp % 2;
 
         // These spawn at x 100 with a random whole-degree z rotation from 0 to 359.
-        Quaternion tmproInit = Quaternion.identity;
-        tmproInit.eulerAngles = new Vector3(0f, 0f, UnityEngine.Random.Range(0, 360));
+        Quaternion spawnRotation = Quaternion.identity;
+        spawnRotation.eulerAngles = new Vector3(0f, 0f, UnityEngine.Random.Range(0, 360));
         switch (jinyuTyp)
         {
             case 0:
-                Instantiate(jinyu_110, new Vector3(100f, 0f, -0.05f), tmproInit);
+                Instantiate(jinyu_110, new Vector3(100f, 0f, -0.05f), spawnRotation);
                 break;
             case 1:
-                Instantiate(jinyu_111, new Vector3(100f, 0f, -0.05f), tmproInit);
+                Instantiate(jinyu_111, new Vector3(100f, 0f, -0.05f), spawnRotation);
                 break;
         }
     }
     void AddFish12()
     {
 
-        Quaternion tmproInit = Quaternion.identity;
-        tmproInit.eulerAngles = new Vector3(0f, 0f, UnityEngine.Random.Range(0, 360));
-        Instantiate(f12, new Vector3(100f, 0f, -0.05f), tmproInit);
+        Quaternion spawnRotation = Quaternion.identity;
+        spawnRotation.eulerAngles = new Vector3(0f, 0f, UnityEngine.Random.Range(0, 360));
+        Instantiate(f12, new Vector3(100f, 0f, -0.05f), spawnRotation);
 
 
     }
@@ -1319,9 +1320,9 @@ public class SceneControl : MonoBehaviour {
     void AddFish13()
     {
 
-        Quaternion tmproInit = Quaternion.identity;
-        tmproInit.eulerAngles = new Vector3(0f, 0f, UnityEngine.Random.Range(0, 360));
-        Instantiate(f13, new Vector3(100f, 0f, -0.05f), tmproInit);
+        Quaternion spawnRotation = Quaternion.identity;
+        spawnRotation.eulerAngles = new Vector3(0f, 0f, UnityEngine.Random.Range(0, 360));
+        Instantiate(f13, new Vector3(100f, 0f, -0.05f), spawnRotation);
 
 
     }
