@@ -564,21 +564,21 @@ public class Pan : MonoBehaviour {
 
 		// Angle of the touch from the launcher in degrees, folded into 0..360 so it can be
 		// compared with upLimit and downLimit.
-		float n=Mathf.Atan2(t.y,t.x);
+		float angle=Mathf.Atan2(t.y,t.x);
 
-		n=n*180/Mathf.PI;
+		angle=angle*180/Mathf.PI;
 		
-		if(n<0)n=360+n;
+		if(angle<0)angle=360+angle;
 		
 		// Touches outside the open range (downLimit, upLimit) are ignored, with no shot and
 		// isShoot left false.
-		if(n<upLimit&&n>downLimit)
+		if(angle<upLimit&&angle>downLimit)
 		{
 			
-			iTween.RotateTo(waipan,new Vector3(0,0,n+comAngle),0.2f);
+			iTween.RotateTo(waipan,new Vector3(0,0,angle+comAngle),0.2f);
 			
 			gou.transform.localPosition=new Vector3(0,0,10);
-			gou.transform.localEulerAngles=new Vector3(0,0,n);
+			gou.transform.localEulerAngles=new Vector3(0,0,angle);
 			Forward();
 			isShoot=true;
 

@@ -66,9 +66,6 @@ public class Pan2 : MonoBehaviour {
 			moveDe.x=0;
 			moveDe.y=0;
 		}
-		else
-		{
-		}
 	}
 	
 	void OnDrag(Vector2 delta)
@@ -82,18 +79,18 @@ public class Pan2 : MonoBehaviour {
 		{
 			
 			// The angle comes from the latest drag delta only, not from the summed movement.
-			float n=Mathf.Atan2(delta.y,delta.x);
+			float angle=Mathf.Atan2(delta.y,delta.x);
 			
-			n=n*180/Mathf.PI;
+			angle=angle*180/Mathf.PI;
 			
-			if(n<0)n=360+n;
+			if(angle<0)angle=360+angle;
 			
-			GameObject.Find("aLabel").GetComponent<UILabel>().text=((int)n).ToString();
+			GameObject.Find("aLabel").GetComponent<UILabel>().text=((int)angle).ToString();
 			
-			if(n<upLimit&&n>downLimit)
+			if(angle<upLimit&&angle>downLimit)
 			{
 				gou.transform.localPosition=new Vector3(0,0,0);
-				gou.transform.localEulerAngles=new Vector3(0,0,n);
+				gou.transform.localEulerAngles=new Vector3(0,0,angle);
 				Forward();
 			}
 			

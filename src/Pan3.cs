@@ -158,20 +158,20 @@ public class Pan3 : MonoBehaviour {
 		}
 	}
 	void Shoot(Vector3 t){
-			float temp = Mathf.Atan2(t.y,t.x);
+			float angle = Mathf.Atan2(t.y,t.x);
 			// Converts radians to degrees in the range 0 to 360; for example atan2 of -1 and 0
 			// gives -90, which becomes 270.
-			temp = temp * 180 / Mathf.PI;
-			if(temp < 0){
-				temp = 360 + temp;
+			angle = angle * 180 / Mathf.PI;
+			if(angle < 0){
+				angle = 360 + angle;
 			}
-			GameObject.Find("aLabel").GetComponent<UILabel>().text = ((int)temp).ToString();
+			GameObject.Find("aLabel").GetComponent<UILabel>().text = ((int)angle).ToString();
 			// Both limits are exclusive; a shot outside them does nothing and leaves isShoot
 			// false.
-			if( temp < upLimit && temp >  downLimit){
-				iTween.RotateTo( waipan,new Vector3(0,0,temp + comAngle), 0.2f);
+			if( angle < upLimit && angle >  downLimit){
+				iTween.RotateTo( waipan,new Vector3(0,0,angle + comAngle), 0.2f);
 				gou.transform.localPosition = new Vector3(0,0,0);
-				gou.transform.localEulerAngles = new Vector3(0,0,temp);
+				gou.transform.localEulerAngles = new Vector3(0,0,angle);
 				Forward();
 				isShoot = true;
 			}

@@ -25,12 +25,12 @@ public class RaceManager : MonoBehaviour {
 	/// </summary>
 	private IEnumerator StartRaceTimeClac()
 	{
-		float start=0;
-		while(start<RaceTimeLen)
+		float elapsed=0;
+		while(elapsed<RaceTimeLen)
 		{
-			RaceTimeLabel.text=((int)((RaceTimeLen-start)/60))+":"+((int)((RaceTimeLen-start)%60)).ToString("00");
+			RaceTimeLabel.text=((int)((RaceTimeLen-elapsed)/60))+":"+((int)((RaceTimeLen-elapsed)%60)).ToString("00");
 			if(!PublicData.isGameSus)
-				start+=Time.deltaTime;
+				elapsed+=Time.deltaTime;
 			yield return 1;
 		}
 	}

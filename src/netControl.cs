@@ -11,7 +11,7 @@ public class netControl : MonoBehaviour
     public float flipLimit;
     public bool isFlip;
     private GameObject pai;
-    Vector3 temp_p;
+    Vector3 preFlipPos;
     [SerializeField]
     GameObject paiList;
     [SerializeField]
@@ -196,12 +196,6 @@ public class netControl : MonoBehaviour
                 isStop = false;
             }
         }
-        else
-        {
-            if (Mathf.Abs(Input.acceleration.x) < 0.05f)
-            {
-            }
-        }
         LastAccelerateX = Input.acceleration.x;
         return isStop;
     }
@@ -223,12 +217,6 @@ public class netControl : MonoBehaviour
             else
             {
                 isStop = false;
-            }
-        }
-        else
-        {
-            if (Mathf.Abs(Input.acceleration.y) < 0.1f)
-            {
             }
         }
         LastAccelerateY = Input.acceleration.y;
@@ -370,23 +358,23 @@ public class netControl : MonoBehaviour
                 // Clamping runs even while the net is lifted, keeping it within the marker bounds.
                 if (transform.localPosition.x > PublicData.rightLimit)
                 {
-                    Vector3 temp_p = transform.localPosition;
-                    transform.localPosition = new Vector3(PublicData.rightLimit, temp_p.y, temp_p.z);
+                    Vector3 pos = transform.localPosition;
+                    transform.localPosition = new Vector3(PublicData.rightLimit, pos.y, pos.z);
                 }
                 if (transform.localPosition.x < PublicData.leftLimit)
                 {
-                    Vector3 temp_p = transform.localPosition;
-                    transform.localPosition = new Vector3(PublicData.leftLimit, temp_p.y, temp_p.z);
+                    Vector3 pos = transform.localPosition;
+                    transform.localPosition = new Vector3(PublicData.leftLimit, pos.y, pos.z);
                 }
                 if (transform.localPosition.y > PublicData.upLimit)
                 {
-                    Vector3 temp_p = transform.localPosition;
-                    transform.localPosition = new Vector3(temp_p.x,  PublicData.upLimit, temp_p.z);
+                    Vector3 pos = transform.localPosition;
+                    transform.localPosition = new Vector3(pos.x,  PublicData.upLimit, pos.z);
                 }
                 if (transform.localPosition.y < PublicData.downLimit)
                 {
-                    Vector3 temp_p = transform.localPosition;
-                    transform.localPosition = new Vector3(temp_p.x, PublicData.downLimit, temp_p.z);
+                    Vector3 pos = transform.localPosition;
+                    transform.localPosition = new Vector3(pos.x, PublicData.downLimit, pos.z);
                 }
             }
             if (PublicData.isCombo)
@@ -474,7 +462,6 @@ public class netControl : MonoBehaviour
     /// </summary>
     public void SetTuorialNetPos()
     {
-        Vector3 temp_p = transform.localPosition;
         transform.localPosition = new Vector3(PublicData.rightLimit - 0.02f, PublicData.downLimit + 0.02f,192f);
     }
 
@@ -497,7 +484,7 @@ public class netControl : MonoBehaviour
         // Same lift as Flip but without spending; FlipEnd here runs 0.5 s later, so the collider
         // stays on longer.
         pai_co.collider.enabled = true;
-        temp_p = gameObject.transform.localPosition;
+        preFlipPos = gameObject.transform.localPosition;
         iTween.MoveBy(gameObject, iTween.Hash
         (
              "x", 0,
@@ -550,7 +537,7 @@ public class netControl : MonoBehaviour
         {
             pai_co.collider.enabled = true;
             // The position is saved before the dip so that FlipBack can restore it exactly.
-            temp_p = gameObject.transform.localPosition;
+            preFlipPos = gameObject.transform.localPosition;
             iTween.MoveBy(gameObject, iTween.Hash
             (
                  "x", 0,
@@ -684,7 +671,7 @@ public class netControl : MonoBehaviour
     {
         PublicData.isCatch = false;
         
-        transform.localPosition = temp_p;
+        transform.localPosition = preFlipPos;
         pai_m.transform.localEulerAngles = new Vector3(0, 0, 0);
         isFlip = false;
         Touched = true;
