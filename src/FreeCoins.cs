@@ -46,9 +46,9 @@ public class FreeCoins :  MonoBehaviour {
 	/// </summary>
 	public void QiutNetGold(){
 		
-		int m_Gold = DataBinding.GetInt ("gold") ;
-		m_Gold+=200;
-		DataBinding.SetInt("gold", m_Gold);
+		int gold = DataBinding.GetInt ("gold") ;
+		gold+=200;
+		DataBinding.SetInt("gold", gold);
 		
 		GameObject statusRight = GameObject.Find("StatusRight");
 		
@@ -67,10 +67,10 @@ public class FreeCoins :  MonoBehaviour {
 	{
 
 
-		int m_Gold = DataBinding.GetInt ("gold") ;
+		int gold = DataBinding.GetInt ("gold") ;
 		// The offline reward is 100 gold, half of the 200 for the network reward.
-		m_Gold+=100;
-		DataBinding.SetInt("gold", m_Gold);
+		gold+=100;
+		DataBinding.SetInt("gold", gold);
 		
 		GameObject statusRight = GameObject.Find("StatusRight");
 		

@@ -28,7 +28,6 @@ public class NetGiftMgr : MonoBehaviour
     /// </summary>
     public bool IsNetIfUseAll()
     {
-        bool isInit = true;
         for (int i = 2; i <= 7; i++)
         {
             if (DataBinding.GetInt("pai" + i) != 1)
@@ -36,7 +35,7 @@ public class NetGiftMgr : MonoBehaviour
                 return false;
             }
         }
-        return isInit;
+        return true;
     }
 
     public void ShowNetGiftUi()

@@ -416,9 +416,9 @@ public class ShopManager : MonoBehaviour {
 	public void InpNext()
 	{
 		CloseObj();
-		int tmp = DataBinding.GetInt ("gold");
-		tmp += 24000;
-		DataBinding.SetInt ("gold", tmp);
+		int gold = DataBinding.GetInt ("gold");
+		gold += 24000;
+		DataBinding.SetInt ("gold", gold);
 		GameObject statusr=GameObject.Find("StatusRight");
 		if(statusr)
 		{

@@ -109,11 +109,11 @@ public class StoreControl : MonoBehaviour {
 	/// </summary>
 	void ShareSucess(string s)
 	{
-		int trueC=DataBinding.GetInt("share");
-		if(trueC>0)
+		int shareCount=DataBinding.GetInt("share");
+		if(shareCount>0)
 		{
-			trueC--;
-			DataBinding.SetInt("share",trueC);
+			shareCount--;
+			DataBinding.SetInt("share",shareCount);
 			AddGold(500);
 		}
 	}
@@ -342,11 +342,11 @@ public class StoreControl : MonoBehaviour {
 	private void RefreshJnL()
 	{
 		int slow=DataBinding.GetInt("jn_slow");
-		int more=DataBinding.GetInt("jn_morefish");
-		int gold=DataBinding.GetInt("jn_moregold");
+		int moreFish=DataBinding.GetInt("jn_morefish");
+		int moreGold=DataBinding.GetInt("jn_moregold");
 	jnNumL1.text="x"+slow;
-	jnNumL2.text="x"+more;
-	jnNumL3.text="x"+gold;
+	jnNumL2.text="x"+moreFish;
+	jnNumL3.text="x"+moreGold;
 	}
 
 	public void PurchaseProduct_Daoju(){

@@ -232,8 +232,6 @@ public class StoreControl2 : MonoBehaviour {
 		if(isOpenStore){
 			isOpenStore=false;
 			
-		}else{
-
 		}
 	}
 	
@@ -258,8 +256,6 @@ public class StoreControl2 : MonoBehaviour {
 		if(isOpenStore){
 			isOpenStore=false;
 			
-		}else{
-
 		}
 	}
 	
@@ -336,13 +332,13 @@ public class StoreControl2 : MonoBehaviour {
 	}
 
 	void RefreshJnL(){
-		int d1=DataBinding.GetInt("jn_slow");
-		int d2=DataBinding.GetInt("jn_morefish");
-		int d3=DataBinding.GetInt("jn_moregold");
+		int slow=DataBinding.GetInt("jn_slow");
+		int moreFish=DataBinding.GetInt("jn_morefish");
+		int moreGold=DataBinding.GetInt("jn_moregold");
 		// Labels read "x" plus the owned count, for example 3 gives "x3".
-		jnNumL1.text="x"+d1;
-		jnNumL2.text="x"+d2;
-		jnNumL3.text="x"+d3;
+		jnNumL1.text="x"+slow;
+		jnNumL2.text="x"+moreFish;
+		jnNumL3.text="x"+moreGold;
 	}
 	
 	

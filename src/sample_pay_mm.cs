@@ -315,9 +315,9 @@ public class sample_pay_mm : MonoBehaviour
             {
                 index = i - 2;
                 DataBinding.SetInt("pai"+i,1);
-                GameObject obj3 = GameObject.Find("PaiList");
-                if (obj3){ 
-			        obj3.SendMessage("SortPai",SendMessageOptions.DontRequireReceiver);
+                GameObject paiList = GameObject.Find("PaiList");
+                if (paiList){ 
+			        paiList.SendMessage("SortPai",SendMessageOptions.DontRequireReceiver);
 		        }
                  break;
             }
@@ -335,9 +335,9 @@ public class sample_pay_mm : MonoBehaviour
             DailyBonusMger.Instance.HideDailyBonusUi();
         }
 
-        int X=UnityEngine.Random.Range(1, 101);
+        int roll=UnityEngine.Random.Range(1, 101);
         int index = 0;
-        if (X <= 2)//快乐大礼包1
+        if (roll <= 2)//快乐大礼包1
         {
             for (int i = 2; i <= 7; i++)
             {
@@ -345,10 +345,10 @@ public class sample_pay_mm : MonoBehaviour
                 {
                     index = i - 2;
                     DataBinding.SetInt("pai"+i, 1);
-                    GameObject obj3 = GameObject.Find("PaiList");
+                    GameObject paiList = GameObject.Find("PaiList");
 
-                    if (obj3) { 
-			            obj3.SendMessage("SortPai",SendMessageOptions.DontRequireReceiver);
+                    if (paiList) { 
+			            paiList.SendMessage("SortPai",SendMessageOptions.DontRequireReceiver);
 		            }
                     break;
                 }
@@ -357,41 +357,40 @@ public class sample_pay_mm : MonoBehaviour
 		    
 		    StoreSuccessHint.Instance.ShowInfo(msg);
         }
-        if (X <= 40 && X >= 3)//快乐大礼包2
+        if (roll <= 40 && roll >= 3)//快乐大礼包2
         {
-            int aa=UnityEngine.Random.Range(1, 4);
+            int bonusCount=UnityEngine.Random.Range(1, 4);
             int a = DataBinding.GetInt("jn_slow");
-            a += aa;
-            DataBinding.SetInt("jn_slow", (a));
+            a += bonusCount;
+            DataBinding.SetInt("jn_slow", a);
             int b = DataBinding.GetInt("jn_morefish");
-            b += aa;
-            DataBinding.SetInt("jn_morefish", (b));
+            b += bonusCount;
+            DataBinding.SetInt("jn_morefish", b);
             int c = DataBinding.GetInt("jn_moregold");
-            c += aa;
-            DataBinding.SetInt("jn_moregold", (c));
+            c += bonusCount;
+            DataBinding.SetInt("jn_moregold", c);
 
             GameObject s = GameObject.Find("StoreControl");
             if (s)
             {
                 s.SendMessage("RefreshUi");
             }
-			string ss=aa.ToString();
-            string msg="获得:"+ss+"*沙漏 "+ss+"*金鱼像 "+aa.ToString()+"*祝福";
+            string msg="获得:"+bonusCount+"*沙漏 "+bonusCount+"*金鱼像 "+bonusCount+"*祝福";
 		    
 		    StoreSuccessHint.Instance.ShowInfo(msg);
         }
-        if (X >= 41)//快乐大礼包3
+        if (roll >= 41)//快乐大礼包3
         {
-            int aa=(int)UnityEngine.Random.Range(3000, 6001);
+            int bonusGold=UnityEngine.Random.Range(3000, 6001);
             int gold = DataBinding.GetInt("gold");
-            gold = gold + aa;
-            DataBinding.SetInt("gold", (gold));
+            gold = gold + bonusGold;
+            DataBinding.SetInt("gold", gold);
             GameObject status = GameObject.Find("StatusRight");
             if (status) { 
 			    status.SendMessage("RefreshGold");
 		    }
 			
-			string msg="获得:"+aa.ToString()+"金币";
+			string msg="获得:"+bonusGold.ToString()+"金币";
 		    
 		    StoreSuccessHint.Instance.ShowInfo(msg);
         }
@@ -404,9 +403,9 @@ public class sample_pay_mm : MonoBehaviour
             {
                 index = i- 2;
                 DataBinding.SetInt("pai"+i, 1);
-                GameObject obj3 = GameObject.Find("PaiList");
-                   if (obj3){ 
-			            obj3.SendMessage("SortPai",SendMessageOptions.DontRequireReceiver);
+                GameObject paiList = GameObject.Find("PaiList");
+                   if (paiList){ 
+			            paiList.SendMessage("SortPai",SendMessageOptions.DontRequireReceiver);
 		            }
                  break;
             }
