@@ -112,9 +112,8 @@ public class Award : MonoBehaviour {
 	}
 	//奖励1
 	void GoldPack1(){
-		int rr = 4;
 		GameObject Dj = (GameObject)Instantiate(Resources.Load("daojuAdd"),awPo,Quaternion.identity);
-		Dj.SendMessage("SetDaoju",rr);
+		Dj.SendMessage("SetDaoju",4);
 		// The int overload excludes the maximum, so 1000..1500 gold; the value is cast to float
 		// for SetGold.
 		float n = Random.Range(1000,1501);
@@ -123,9 +122,8 @@ public class Award : MonoBehaviour {
 	}
 	//奖励2
 	void GoldPack2(){
-		int rr = 4;
 		GameObject Dj = (GameObject)Instantiate(Resources.Load("daojuAdd"),awPo,Quaternion.identity);
-		Dj.SendMessage("SetDaoju",rr);
+		Dj.SendMessage("SetDaoju",4);
 		float n = Random.Range(3000,4001);
 		GameObject GoldShow = (GameObject)Instantiate(Resources.Load("gold"),awPo,Quaternion.identity);
 		GoldShow.SendMessage("SetGold",n);
@@ -133,16 +131,16 @@ public class Award : MonoBehaviour {
 	//3
 	void Daoju(){
 		// Picks item 1..3, and each one increments its own stored skill count.
-		int rr = Random.Range(1,4);
+		int daojuTyp = Random.Range(1,4);
 		GameObject Dj = (GameObject)Instantiate(Resources.Load("daojuAdd"),awPo,Quaternion.identity);
-		Dj.SendMessage("SetDaoju",rr);
+		Dj.SendMessage("SetDaoju",daojuTyp);
 
-		int tempValue = 0;
-		switch(rr){
+		int count = 0;
+		switch(daojuTyp){
 		// A missing key reads as 0, so the first award stores 1.
-		case 1:tempValue = DataBinding.GetInt("jn_slow");tempValue++;DataBinding.SetInt("jn_slow",tempValue);break;
-		case 2:tempValue = DataBinding.GetInt("jn_morefish"); tempValue++;DataBinding.SetInt("jn_morefish",tempValue);break;
-		case 3:tempValue =	DataBinding.GetInt("jn_moregold");tempValue++;DataBinding.SetInt("jn_moregold",tempValue);break;
+		case 1:count = DataBinding.GetInt("jn_slow");count++;DataBinding.SetInt("jn_slow",count);break;
+		case 2:count = DataBinding.GetInt("jn_morefish"); count++;DataBinding.SetInt("jn_morefish",count);break;
+		case 3:count =	DataBinding.GetInt("jn_moregold");count++;DataBinding.SetInt("jn_moregold",count);break;
 		}
 
 		// Throws if there is no object named GameControl in the scene.

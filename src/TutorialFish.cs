@@ -106,19 +106,19 @@ public class TutorialFish : MonoBehaviour {
 		netC=GameObject.Find("wang");
 		if (!PublicData.isBroken)
 		{
-			int gold=0;
+			int realGold=0;
 			expBar.SendMessage("AddExp", fishExp);
 			if (PublicData.isSuper)
 			{
 				// Super mode: base 10 times (2 + bonuses). With all bonuses at 0 that gives 20.
-				gold = (int)(this.gold *(2+PublicData.additionalRate+PublicData.Jin_AddGoldFactor+PublicData.Scene_GoldAddtive));
+				realGold = (int)(gold *(2+PublicData.additionalRate+PublicData.Jin_AddGoldFactor+PublicData.Scene_GoldAddtive));
 			}
 			else
 			{
 				// Normal mode: with multiplier 1 and bonuses at 0, 10 gold. superGoldCount grows
 				// by the base gold and triggers SuperNet at 1000, then is capped there.
-				gold = (int)(this.gold *(PublicData.multiplier + PublicData.additionalRate + PublicData.Jin_AddGoldFactor+PublicData.Scene_GoldAddtive));
-				PublicData.superGoldCount += (int)this.gold;
+				realGold = (int)(gold *(PublicData.multiplier + PublicData.additionalRate + PublicData.Jin_AddGoldFactor+PublicData.Scene_GoldAddtive));
+				PublicData.superGoldCount += (int)gold;
 				if (PublicData.superGoldCount>=1000)
 				{
 					netC.SendMessage("SuperNet");
@@ -128,14 +128,14 @@ public class TutorialFish : MonoBehaviour {
 			
 			// goldPerLift is counted before the combo bonus. The combo adds the raw count only
 			// above 1, for example 10 + 3 = 13.
-			PublicData.goldPerLift += gold;
+			PublicData.goldPerLift += realGold;
 			
 			if(PublicData.comboCount>1){
-				gold+=PublicData.comboCount;
+				realGold+=PublicData.comboCount;
 			}
 			GameObject goldObj=(GameObject)Instantiate(Resources.Load("gold"),transform.position,Quaternion.identity);
-			goldObj.SendMessage("SetGold",(float)gold);
-			PublicData.AddFishCount(fishTyp, gold);
+			goldObj.SendMessage("SetGold",(float)realGold);
+			PublicData.AddFishCount(fishTyp, realGold);
 		}
 
         // The fish is destroyed whether or not anything was paid.

@@ -244,57 +244,57 @@ public class fish : MonoBehaviour
                     transform.Translate(-moveSpeed * PublicData.speedRate * Time.smoothDeltaTime, 0, 0);
                     if (transform.localPosition.x > PublicData.frightLimit)
                     {
-                        Vector3 t = transform.localPosition; Vector3 a = transform.localEulerAngles;
-                        transform.localPosition = new Vector3(PublicData.frightLimit, t.y, t.z);
-                        if (a.z > 180)
+                        Vector3 pos = transform.localPosition; Vector3 rot = transform.localEulerAngles;
+                        transform.localPosition = new Vector3(PublicData.frightLimit, pos.y, pos.z);
+                        if (rot.z > 180)
                         {
-                            transform.Rotate(0, 0, 180 - (a.z - 180) * 2);
+                            transform.Rotate(0, 0, 180 - (rot.z - 180) * 2);
                         }
                         else
                         {
-                            transform.Rotate(0, 0, -1 * (180 - (180 - a.z) * 2));
+                            transform.Rotate(0, 0, -1 * (180 - (180 - rot.z) * 2));
                         }
                         turnCD = Random.Range(2, 6);
                     }
                     if (transform.localPosition.x < PublicData.fleftLimit)
                     {
-                        Vector3 t = transform.localPosition; Vector3 a = transform.localEulerAngles;
-                        transform.localPosition = new Vector3(PublicData.fleftLimit, t.y, t.z);
-                        if (a.z < 90)
+                        Vector3 pos = transform.localPosition; Vector3 rot = transform.localEulerAngles;
+                        transform.localPosition = new Vector3(PublicData.fleftLimit, pos.y, pos.z);
+                        if (rot.z < 90)
                         {
-                            transform.Rotate(0, 0, 180 - (a.z) * 2);
+                            transform.Rotate(0, 0, 180 - (rot.z) * 2);
                         }
                         else
                         {
-                            transform.Rotate(0, 0, -1 * (180 - (360 - a.z) * 2));
+                            transform.Rotate(0, 0, -1 * (180 - (360 - rot.z) * 2));
                         }
                         turnCD = Random.Range(2, 6);
                     }
                     if (transform.localPosition.y > PublicData.fupLimit)
                     {
-                        Vector3 t = transform.localPosition; Vector3 a = transform.localEulerAngles;
-                        transform.localPosition = new Vector3(t.x, PublicData.fupLimit, t.z);
-                        if (a.z > 270)
+                        Vector3 pos = transform.localPosition; Vector3 rot = transform.localEulerAngles;
+                        transform.localPosition = new Vector3(pos.x, PublicData.fupLimit, pos.z);
+                        if (rot.z > 270)
                         {
-                            transform.Rotate(0, 0, 180 - (a.z - 270) * 2);
+                            transform.Rotate(0, 0, 180 - (rot.z - 270) * 2);
                         }
                         else
                         {
-                            transform.Rotate(0, 0, -1 * (180 - (270 - a.z) * 2));
+                            transform.Rotate(0, 0, -1 * (180 - (270 - rot.z) * 2));
                         }
                         turnCD = Random.Range(2, 6);
                     }
                     if (transform.localPosition.y < PublicData.fdownLimit)
                     {
-                        Vector3 t = transform.localPosition; Vector3 a = transform.localEulerAngles;
-                        transform.localPosition = new Vector3(t.x, PublicData.fdownLimit, t.z);
-                        if (a.z > 90)
+                        Vector3 pos = transform.localPosition; Vector3 rot = transform.localEulerAngles;
+                        transform.localPosition = new Vector3(pos.x, PublicData.fdownLimit, pos.z);
+                        if (rot.z > 90)
                         {
-                            transform.Rotate(0, 0, 180 - (a.z - 90) * 2);
+                            transform.Rotate(0, 0, 180 - (rot.z - 90) * 2);
                         }
                         else
                         {
-                            transform.Rotate(0, 0, -1 * (180 - (90 - a.z) * 2));
+                            transform.Rotate(0, 0, -1 * (180 - (90 - rot.z) * 2));
                         }
                         turnCD = Random.Range(2, 6);
                     }

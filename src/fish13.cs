@@ -67,7 +67,7 @@ public class fish13 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(isAlive==true && PublicData.isStart && !PublicData.isGameSus){
+		if(isAlive && PublicData.isStart && !PublicData.isGameSus){
 				
 					if(!PublicData.isYuChao)
 					{								

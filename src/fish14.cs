@@ -60,7 +60,7 @@ public class fish14 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(isAlive==true && PublicData.isStart && !PublicData.isGameSus){
+		if(isAlive && PublicData.isStart && !PublicData.isGameSus){
 			if(dTime>0){
 				dTime-=Time.deltaTime;
 			}else{

@@ -7,7 +7,7 @@ public class fishG2 : MonoBehaviour {
 	public int Range=10;
 	void Awake(){		
 		// The int Range excludes the upper bound, so the +1 makes Range itself possible.
-		int range=Random.Range(1,Range+1);				
-		gameObject.BroadcastMessage("SetPathTyp",range);		
+		int pathTyp=Random.Range(1,Range+1);				
+		gameObject.BroadcastMessage("SetPathTyp",pathTyp);		
 	}
 }

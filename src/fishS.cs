@@ -217,13 +217,13 @@ public class fishS : MonoBehaviour {
 		// When isBroken is set, no experience or gold is paid, but the fish is still destroyed.
 		if (!PublicData.isBroken)
 		{
-			int gold1 = 0;
+			int realGold = 0;
 			expBar.SendMessage("AddExp",fishExp);
 			if (PublicData.isSuper)
 			{
 				// Jin_AddGoldFactor is added once in both formulas. Example outside super mode:
 				// gold 10, multiplier 1, other terms 0, factor 0.2 gives (int)(10 * 1.2) = 12.
-				gold1 = (int)(gold * (2 + PublicData.additionalRate + PublicData.Jin_AddGoldFactor + PublicData.Scene_GoldAddtive));
+				realGold = (int)(gold * (2 + PublicData.additionalRate + PublicData.Jin_AddGoldFactor + PublicData.Scene_GoldAddtive));
 			}
 			else
 			{
@@ -235,19 +235,19 @@ public class fishS : MonoBehaviour {
 					netC.SendMessage("SuperNet");
 					PublicData.superGoldCount = 1000;
 				}
-				gold1 = (int)(gold * (PublicData.multiplier + PublicData.additionalRate + PublicData.Jin_AddGoldFactor + PublicData.Scene_GoldAddtive));
+				realGold = (int)(gold * (PublicData.multiplier + PublicData.additionalRate + PublicData.Jin_AddGoldFactor + PublicData.Scene_GoldAddtive));
 			}
 			if (PublicData.comboCount > 1)
 			{
 				// Combo adds a flat amount equal to the combo count, not a factor; a combo of 1
 				// adds nothing.
-				gold1 += PublicData.comboCount;
+				realGold += PublicData.comboCount;
 			}
 			GameObject go = (GameObject)Instantiate(Resources.Load("gold"),transform.position,Quaternion.identity);
 			
-			go.SendMessage("SetGold",(float)gold1);
+			go.SendMessage("SetGold",(float)realGold);
 			
-			PublicData.AddFishCount(fishTyp,gold1);
+			PublicData.AddFishCount(fishTyp,realGold);
 		}
 		Die();
 		Destroy(gameObject);

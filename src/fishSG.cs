@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class fishSG : MonoBehaviour {
 
-	private float po = 0;
+	private float offset = 0;
 	public float speed;
 	public int line;
 	public float delay;
@@ -22,12 +22,12 @@ public class fishSG : MonoBehaviour {
 	
 	void SetDis()
 	{
-		// Children get offsets 0, distance, 2*distance, and so on, in child order; po is never
+		// Children get offsets 0, distance, 2*distance, and so on, in child order; offset is never
 		// reset, so calling this again continues from the last value.
 		for(int i = 0; i < transform.childCount; i++)
 		{
-			transform.GetChild(i).gameObject.SendMessage("SetDis",po);
-			po += distance;
+			transform.GetChild(i).gameObject.SendMessage("SetDis",offset);
+			offset += distance;
 		}
 	}
 	

@@ -33,9 +33,9 @@ public class gold : MonoBehaviour
         if (g > 0.5f)
         {
             num = g;
-            GameObject gold2 = (GameObject)Instantiate(Resources.Load("goldLabel"),
+            GameObject label = (GameObject)Instantiate(Resources.Load("goldLabel"),
                 transform.position + new Vector3(0.2f, 0f, 0f), Quaternion.identity);
-            gold2.SendMessage("SetGold", g);
+            label.SendMessage("SetGold", g);
         }
         else
         {

@@ -22,9 +22,6 @@ public class goldRec : MonoBehaviour
 
     void Start()
     {
-        if (BuildCfg.IsDebugOn == true)
-        {
-        }
         RefreshGold();
     }
 
