@@ -41,12 +41,11 @@ public class AboutGame : MonoBehaviour {
     void OpenMoreGame()
     {
         Debug.LogError("OPen More Games");
-        string text = "play.cn";
         using (AndroidJavaClass cls_UnityPlayer = new AndroidJavaClass("com.dravivia.ailaoyu.CustomUnityPlayerActivity"))
         {
             using (AndroidJavaObject obj_Activity = cls_UnityPlayer.GetStatic<AndroidJavaObject>("mEpay"))
             {
-                obj_Activity.Call("Unity_OpenURL", text);
+                obj_Activity.Call("Unity_OpenURL", "play.cn");
             }
         }
     }

@@ -4,10 +4,6 @@ using UnityEngine;
 /// Empty component with no behavior.
 /// </summary>
 public class AchiveSort : MonoBehaviour {
-	public AchiveSort( ){
-		
-
-	}
 	void Start () {
 	
 	}

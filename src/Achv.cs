@@ -142,13 +142,11 @@ public class Achv : MonoBehaviour {
 				awardL.text=PublicData.GetAchvReward(achvTyp,curSNum+1).ToString();		
 			}
 		}
-		if(isIni)
-			isIni=false;
+		isIni=false;
 	}
 
 	System.Collections.IEnumerator RandomTimetoSortItem(){
-		float mTime = Random.Range (0.1f, 0.5f);
-		yield return new WaitForSeconds(mTime);
+		yield return new WaitForSeconds(Random.Range (0.1f, 0.5f));
 		AchvM.SendMessage("SortItem",gameObject);
 	}
 	
@@ -177,23 +175,20 @@ public class Achv : MonoBehaviour {
 	}
 	
 	void LinJinbi1(){
-		GameObject stam;			
-		stam =(GameObject)Instantiate(Resources.Load("gold"),getButton.transform.position, Quaternion.identity);
-		stam.SendMessage("SetGold",0.4f);
+		GameObject goldObj =(GameObject)Instantiate(Resources.Load("gold"),getButton.transform.position, Quaternion.identity);
+		goldObj.SendMessage("SetGold",0.4f);
 		Invoke("LinJinbi2",0.1f);	
 	}
 	
 	void LinJinbi2(){
-		GameObject stam;			
-		stam =(GameObject)Instantiate(Resources.Load("gold"),getButton.transform.position, Quaternion.identity);
-		stam.SendMessage("SetGold",0.4f);
+		GameObject goldObj =(GameObject)Instantiate(Resources.Load("gold"),getButton.transform.position, Quaternion.identity);
+		goldObj.SendMessage("SetGold",0.4f);
 		Invoke("LinJinbi3",0.1f);	
 	}
 	
 	void LinJinbi3(){
-		GameObject stam;			
-		stam =(GameObject)Instantiate(Resources.Load("gold"),getButton.transform.position, Quaternion.identity);
-		stam.SendMessage("SetGold",(float)linNum);
+		GameObject goldObj =(GameObject)Instantiate(Resources.Load("gold"),getButton.transform.position, Quaternion.identity);
+		goldObj.SendMessage("SetGold",(float)linNum);
 	}
 	
 }

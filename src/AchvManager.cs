@@ -143,55 +143,55 @@ public class AchvManager : MonoBehaviour
 	void AddAchv(int typ)
 	{
 		messTypList.Add(typ);
-		int ss =  DataBinding.GetInt("Achv" + typ + "_s");
-		messStarList.Add(ss);
+		int starNum =  DataBinding.GetInt("Achv" + typ + "_s");
+		messStarList.Add(starNum);
 		
 		switch(typ)
 		{
 		case 0:
-			PublicData.nextAchv0 = PublicData.GetAchvCount(0, ss);
+			PublicData.nextAchv0 = PublicData.GetAchvCount(0, starNum);
 			break;
 		case 1:
-			PublicData.nextAchv1 = PublicData.GetAchvCount(1, ss);
+			PublicData.nextAchv1 = PublicData.GetAchvCount(1, starNum);
 			break;
 		case 2:
-			PublicData.nextAchv2 = PublicData.GetAchvCount(2, ss);
+			PublicData.nextAchv2 = PublicData.GetAchvCount(2, starNum);
 			break;
 		case 3:
-			PublicData.nextAchv3 = PublicData.GetAchvCount(3, ss);
+			PublicData.nextAchv3 = PublicData.GetAchvCount(3, starNum);
 			break;
 		case 4:
-			PublicData.nextAchv4 = PublicData.GetAchvCount(4, ss);
+			PublicData.nextAchv4 = PublicData.GetAchvCount(4, starNum);
 			break;
 		case 5:
-			PublicData.nextAchv5 = PublicData.GetAchvCount(5, ss);
+			PublicData.nextAchv5 = PublicData.GetAchvCount(5, starNum);
 			break;
 		case 6:
-			PublicData.nextAchv6 = PublicData.GetAchvCount(6, ss);
+			PublicData.nextAchv6 = PublicData.GetAchvCount(6, starNum);
 			break;
 		case 7:
-			PublicData.nextAchv7 = PublicData.GetAchvCount(7, ss);
+			PublicData.nextAchv7 = PublicData.GetAchvCount(7, starNum);
 			break;
 		case 8:
-			PublicData.nextAchv8 = PublicData.GetAchvCount(8, ss);
+			PublicData.nextAchv8 = PublicData.GetAchvCount(8, starNum);
 			break;
 		case 10:
-			PublicData.nextAchv10 = PublicData.GetAchvCount(10, ss);
+			PublicData.nextAchv10 = PublicData.GetAchvCount(10, starNum);
 			break;
 		case 11:
-			PublicData.nextAchv11 = PublicData.GetAchvCount(11, ss);
+			PublicData.nextAchv11 = PublicData.GetAchvCount(11, starNum);
 			break;
 		case 12:
-			PublicData.nextAchv12 = PublicData.GetAchvCount(12, ss);
+			PublicData.nextAchv12 = PublicData.GetAchvCount(12, starNum);
 			break;
 		case 13:
-			PublicData.nextAchv13 = PublicData.GetAchvCount(13, ss);
+			PublicData.nextAchv13 = PublicData.GetAchvCount(13, starNum);
 			break;
 		case 14:
-			PublicData.nextAchv14 = PublicData.GetAchvCount(14, ss);
+			PublicData.nextAchv14 = PublicData.GetAchvCount(14, starNum);
 			break;
 		case 15:
-			PublicData.nextAchv15 = PublicData.GetAchvCount(15, ss);
+			PublicData.nextAchv15 = PublicData.GetAchvCount(15, starNum);
 			break;
 		}
 		

@@ -160,11 +160,11 @@ public class ChooseScene : MonoBehaviour {
 	
 	#region 解锁场景
 	void SetUnlock() {
-		// Level comes from stored experience; a missing "exp" reads as -1000.
-		int _doubleLv = PublicData.GetLv (DataBinding.GetInt ("exp"));
+		// Level comes from stored experience; a missing "exp" reads as 0.
+		int level = PublicData.GetLv (DataBinding.GetInt ("exp"));
 		// Checked from highest to lowest so only the top reached tier shows its hint; level 30 or
 		// more matches here.
-		if (_doubleLv  > unlockLevel4-1 ){
+		if (level  > unlockLevel4-1 ){
 			Destroy(LockInfo2);
 			Destroy(LockInfo3);
 			Destroy(LockInfo4);
@@ -187,7 +187,7 @@ public class ChooseScene : MonoBehaviour {
 					DailyBonusMger.Instance.ShowDailyBonusUI();
 				}
 		}
-		else if(_doubleLv  > unlockLevel3-1){
+		else if(level  > unlockLevel3-1){
 			Destroy(LockInfo2);
 			Destroy(LockInfo3);
 				if (PlayerPrefs.GetInt("scInfo3")==1)
@@ -206,7 +206,7 @@ public class ChooseScene : MonoBehaviour {
 					DailyBonusMger.Instance.ShowDailyBonusUI();
 				}
 		}
-		else if(_doubleLv  > unlockLevel2-1){
+		else if(level  > unlockLevel2-1){
 			Destroy(LockInfo2);
 				if (PlayerPrefs.GetInt("scInfo2")==1)
 				{
@@ -314,9 +314,9 @@ public class ChooseScene : MonoBehaviour {
 	}
 	
 	void EnterScene2() {
-		int _doubleLv = PublicData.GetLv (DataBinding.GetInt ("exp"));
+		int level = PublicData.GetLv (DataBinding.GetInt ("exp"));
 		// A buy prompt appears only when both the level is too low and scene 2 is not purchased.
-		if ( _doubleLv  < unlockLevel2 )
+		if ( level  < unlockLevel2 )
 		{if(DataBinding.GetInt("UnlockedScene")<2)
 			{
 				UnlockScene.Instance.ShowUnLockScene(2);
@@ -332,8 +332,8 @@ public class ChooseScene : MonoBehaviour {
 	}
 	
 	void EnterScene3() {
-		int _doubleLv = PublicData.GetLv (DataBinding.GetInt ("exp"));
-			if ( _doubleLv  < unlockLevel3 )
+		int level = PublicData.GetLv (DataBinding.GetInt ("exp"));
+			if ( level  < unlockLevel3 )
 			{
 				// With scene 2 not yet purchased, the previous scene's hint shows instead of the
 				// buy prompt for 3.
@@ -355,9 +355,9 @@ public class ChooseScene : MonoBehaviour {
 		Application.LoadLevel("Loading");
 	}
 	void EnterScene4() {
-		int _doubleLv = PublicData.GetLv (DataBinding.GetInt ("exp"));
+		int level = PublicData.GetLv (DataBinding.GetInt ("exp"));
 
-		if ( _doubleLv < unlockLevel4 )
+		if ( level < unlockLevel4 )
 		{if(DataBinding.GetInt("UnlockedScene")<3)
 			{
 				UnlockScene.Instance.ShowHintScene(3);

@@ -14,10 +14,6 @@ public class ComboUI : MonoBehaviour
 	[SerializeField]
 	private GameObject comboLabel;
 
-    public ComboUI()
-    {
-    }
-
     /// <summary>
     /// Shows the current PublicData.comboCount and pops the label from 1.2x scale back to its
     /// normal size.

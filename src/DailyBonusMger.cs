@@ -98,9 +98,9 @@ public class DailyBonusMger : MonoBehaviour {
 
 	public void HiadeAllItems()
 	{
-		foreach (var items in RandomItems )
+		foreach (var item in RandomItems )
 		{
-			items.gameObject.SetActive(false);
+			item.gameObject.SetActive(false);
 		}
 		Titile2.gameObject.SetActive(false);
 	}

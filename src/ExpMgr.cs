@@ -26,8 +26,7 @@ public class ExpMgr : MonoBehaviour {
 		// Expects Resources/Json/Exp with an "Exp" object holding the "LeveExp" and "LeveReward"
 		// arrays; a missing key throws.
 		TextAsset mTextAsset = (TextAsset)Resources.Load ("Json/Exp");
-		string xx = mTextAsset.ToString();
-		Dictionary<string, object> _JsonDesia = Json.Deserialize (xx) as Dictionary<string ,object>;
+		Dictionary<string, object> _JsonDesia = Json.Deserialize (mTextAsset.ToString()) as Dictionary<string ,object>;
 		Dictionary<string, object> _JsonList =   (_JsonDesia["Exp"]) as Dictionary<string ,object>;
 		List<object> eDetial = _JsonList ["LeveExp"] as List<object>;
 		// Cleared before filling, because Dictionary.Add throws on a duplicate key if this runs
@@ -50,7 +49,6 @@ public class ExpMgr : MonoBehaviour {
 		{
 			BuildCfg.LevelReward.Add ( i+1 , int.Parse (eDetial[i].ToString() )); 
 		}
-		iNum = 0;
 		// Builds cumulative thresholds: per-level deltas 100, 200 and 300 give 100, 300 and 600.
 		for ( var i = 0; i < BuildCfg.LevelExpDeta.Count ;i++ )
 		{

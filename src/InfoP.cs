@@ -139,7 +139,7 @@ public class InfoP : MonoBehaviour {
 
 					StartCoroutine ("EnterStep");
 		} else {
-			curStep=8;
+			curStep=MaxStep;
 					StartCoroutine ("EnterStep");
 		}
 	}
@@ -188,7 +188,6 @@ public class InfoP : MonoBehaviour {
 		case 4:
 			InfoFinished.gameObject.SetActive(false);
 			netControl.Instance.TouchFinshingOn = false;
-			InfoFinished.gameObject.SetActive (false);
 			ShakeToCatchFish.gameObject.SetActive(true);
 			break;
 		case 5:

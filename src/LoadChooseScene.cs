@@ -33,8 +33,8 @@ public class LoadChooseScene : MonoBehaviour {
     {
         Instantiate(ChooseMainObj);
         yield return 1;
-        GameObject Un = (GameObject)Instantiate(StoreMgrObj);
-        Un.name = "PayWrapper_mm_Handler";
+        GameObject storeMgr = (GameObject)Instantiate(StoreMgrObj);
+        storeMgr.name = "PayWrapper_mm_Handler";
         yield return 1;
         Instantiate(DailyBonusObj);
         yield return 1;

@@ -49,9 +49,9 @@ public class LoadScene : MonoBehaviour {
 		yield return 1;
 		Instantiate(GoldgiftUIObj);
 		yield return 1;
-		GameObject Un = (GameObject)Instantiate(StoreMgrObj);
+		GameObject storeMgr = (GameObject)Instantiate(StoreMgrObj);
 		// Gives the store handler a fixed name so it can be found by that name.
-		Un.name = "PayWrapper_mm_Handler";
+		storeMgr.name = "PayWrapper_mm_Handler";
 		yield return 1;
 		Instantiate(GoldHintObj);
 		yield return 1;
@@ -64,14 +64,14 @@ public class LoadScene : MonoBehaviour {
 		Instantiate(DailyReward);
 		yield return 1;
 
-		GameObject UiParent = (GameObject)Instantiate (PauseUIObj);
+		GameObject pauseUi = (GameObject)Instantiate (PauseUIObj);
 		// Reparenting keeps the world transform, so the local position and scale are reset to sit
 		// exactly under the node.
-		UiParent.transform.parent = LoadMgr.Instance.PauseUiParentNode;
-		UiParent.transform.localPosition = Vector3.zero;
-		UiParent.transform.localScale = new Vector3(1,1,1);
+		pauseUi.transform.parent = LoadMgr.Instance.PauseUiParentNode;
+		pauseUi.transform.localPosition = Vector3.zero;
+		pauseUi.transform.localScale = new Vector3(1,1,1);
 		// SceneControl takes the first TweenScale under the pause interface as its resume menu.
-		SceneControl.Instance.ResumeM = UiParent.GetComponentInChildren<TweenScale> ().gameObject;
+		SceneControl.Instance.ResumeM = pauseUi.GetComponentInChildren<TweenScale> ().gameObject;
 		yield return 1;
 
 		if(goldRec.Instance){

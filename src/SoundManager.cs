@@ -9,8 +9,8 @@ public class SoundManager : MonoBehaviour
     static SoundManager _Instance = null;
     public static SoundManager GetInstance()
     {
-        // _Instance is never assigned in the code shown, so every call takes this branch and looks
-        // the object up by name.
+        // _Instance is never assigned, so every call takes this branch and looks the object up by
+        // name.
         if (_Instance == null)
         {
             GameObject obj = GameObject.Find("SoundMgr");

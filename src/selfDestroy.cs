@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class selfDestroy : MonoBehaviour 
 {
-    float bt;
+    float age;
 	// Use this for initialization
 	void Start () 
     {
@@ -15,8 +15,8 @@ public class selfDestroy : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
     {
-        bt += Time.deltaTime;
-	    if(bt > 0.5f)
+        age += Time.deltaTime;
+	    if(age > 0.5f)
         {
             if(transform.childCount == 0)
             {
